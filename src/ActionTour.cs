@@ -1,0 +1,4 @@
+public enum ActionTour
+{
+    retrieveData, codeLyoko, codeEarth, passageZoomendDevirt, destroySector
+}

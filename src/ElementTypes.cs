@@ -1,0 +1,4 @@
+public enum ElementTypes
+{
+    Autre, LyokoGuide, Tour
+}

@@ -1,0 +1,4 @@
+public enum LgTypes
+{
+    LyokoGuerrier, Monstre, Overv
+}

@@ -1,0 +1,4 @@
+public enum SecondaryMenu
+{
+    actions, emplacement, lyokowarriors, monsters, overvehicules, strategies
+}

@@ -1,0 +1,4 @@
+public enum TransitionType
+{
+    initMenu, menuToGame, initResults, resultToGame, resultToMenu
+}

@@ -1,0 +1,4 @@
+public enum TypeButtonAction
+{
+    none, retrieveData, entrerTour, sortirTour, changeSector, codeLyoko, codeEarth
+}

@@ -1,0 +1,4 @@
+public enum TypeMenu
+{
+    principal, secondaire, secondaireD
+}
