@@ -54,8 +54,8 @@ public class LevelPreference
     public void Increase()
     {//0 - ?
 
-        // Wraps to 0 after reaching maxValue, so with maxValue 2 it goes 0, 1, 2, 0.
-        if (currentValue == maxValue) //maximum By Defaut
+        // Wraps to 0 at or past maxValue, so with maxValue 2 it goes 0, 1, 2, 0.
+        if (currentValue >= maxValue) //maximum By Defaut
         {
             currentValue = 0;
         }

@@ -792,7 +792,7 @@ public class MenuBase : MonoBehaviour {
                             autoCoLyokoBL.actionB(action, "autoconnexionLyoko", SavedPreferences.autoConnexionLyoko, true, true);
 
                         if(SavedPreferences.autoConnexionCoeurVirtuel.currentValue == 1)
-                            autoCoCoeurVBL.actionB(action, "autoconnexionCoeurVirtuel", SavedPreferences.autoConnexionCoeurVirtuel, true, true);
+                            autoCoCoeurVBL.actionB(action, "autoconnexionCv", SavedPreferences.autoConnexionCoeurVirtuel, true, true);
 
                         if(SavedPreferences.aelitaOnLyoko.currentValue == 1)
                             aelitaBL.actionB(action, "aelitaOnLyoko", SavedPreferences.aelitaOnLyoko, true, true);

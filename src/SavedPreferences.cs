@@ -26,7 +26,7 @@ public class SavedPreferences
     /// <summary>
     /// are you folk? skid? ulrich? yumi? odd?
     /// </summary>
-    public static LevelPreference chosenOperator = new LevelPreference("chosenOperator", 4, 5);
+    public static LevelPreference chosenOperator = new LevelPreference("chosenOperator", 4, 0);
 
     /// <summary>
     /// do the player automaticly connect himself to lyoko, or does he have to choose a tower? (1 = true)

@@ -1,0 +1,6 @@
+/// <summary>
+/// Contenu de la fenêtre de combat.
+/// </summary>
+public class FCombatPrefab : FContentPrefab
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Contenu de la fenêtre du transporteur.
+/// </summary>
+public class FTransporteurPrefab : FContentPrefab
+{
+}

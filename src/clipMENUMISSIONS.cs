@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Clip du menu des missions (MissionGestion.graph).
+/// </summary>
+public class clipMENUMISSIONS : MonoBehaviour
+{
+}
