@@ -1,0 +1,234 @@
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// The scenes, built in code as loading them would: just the objects and the inspector fields
+/// that the scripts read. Registered by name for the host and the tests.
+/// </summary>
+public static class Scenes
+{
+    public static void Register()
+    {
+        EngineHost.RegisterScene("MenuScene", MenuScene);
+        EngineHost.RegisterScene("GameScene", GameSceneObjects);
+        EngineHost.RegisterScene("ResultsScene", ResultsScene);
+    }
+
+    static GameObject Obj(string name, Transform parent = null, bool active = true)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent);
+        go.SetActive(active);
+        return go;
+    }
+
+    static Text Txt(string name, Transform parent)
+    {
+        return Obj(name, parent).AddComponent<Text>();
+    }
+
+    static Button Btn(string name, Transform parent, UnityAction action)
+    {
+        GameObject go = Obj(name, parent);
+        go.AddComponent<Text>().text = name;
+        Button b = go.AddComponent<Button>();
+        b.onClick.AddListener(action);
+        return b;
+    }
+
+    static void EventSystemObj()
+    {
+        GameObject es = Obj("EventSystem");
+        es.AddComponent<EventSystem>();
+        es.AddComponent<StandaloneInputModuleCustom>();
+    }
+
+    static void Sons()
+    {
+        BanqueSonore bs = Obj("BanqueSonore").AddComponent<BanqueSonore>();
+        bs.sourceMusic = Obj("sourceMusic", bs.transform).AddComponent<AudioSource>();
+        bs.sourceBruitagesMenu = Obj("sourceBruitagesMenu", bs.transform).AddComponent<AudioSource>();
+        bs.sourceSuperC = Obj("sourceSuperC", bs.transform).AddComponent<AudioSource>();
+        bs.musicMenuScene = new AudioClip { name = "musicMenuScene" };
+        bs.sonMenuBtnSelect = new AudioClip { name = "sonMenuBtnSelect" };
+        bs.sonMenuBtnRetour = new AudioClip { name = "sonMenuBtnRetour" };
+        bs.sonMenuBtnOptionSelect = new AudioClip { name = "sonMenuBtnOptionSelect" };
+        bs.sonResultReussi = new AudioClip { name = "sonResultReussi" };
+        bs.sonXanaCode = new AudioClip { name = "sonXanaCode" };
+        bs.bruitSuperC = new AudioClip { name = "bruitSuperC" };
+    }
+
+    /// <summary>
+    /// The menu's base object: its lines (one object per id, named "Line<id>"), description box and
+    /// filters. The main menu adds its credits, other-game panel and circle image.
+    /// </summary>
+    static MenuBase Menu(Transform parent, int[] ids)
+    {
+        MenuBase mb = Obj("MenuBase", parent).AddComponent<MenuBase>();
+        Transform t = mb.transform;
+        mb.RAWimg = Obj("RawImage", t).AddComponent<RawImage>();
+        mb.Descr = Txt("Description", t);
+        FiltreTransition ft = Obj("FiltreTransition", t).AddComponent<FiltreTransition>();
+        ft.image = ft.gameObject.AddComponent<Image>();
+        mb.filtreTransitionLoad = ft;
+        mb.filtreChargementLOAD = Obj("FiltreChargement", t).AddComponent<FiltreChargement>();
+        mb.flagSelection = Obj("flagSelection", t);
+        mb.MainMenu3D = Obj("MainMenu3D", t);
+        foreach (int id in ids)
+        {
+            GameObject l = Obj("Line" + id, t);
+            l.AddComponent<Text>();
+            ButtonLine bl = l.AddComponent<ButtonLine>();
+            bl.id = id;
+            mb.listeButtonLines.Add(bl);
+        }
+        return mb;
+    }
+
+    static void MenuScene()
+    {
+        EventSystemObj();
+        Sons();
+        MenuBase mb = Menu(null, new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 20, 21, 22, 23, 24, 25, 26 });
+        Transform t = mb.transform;
+        mb.cercleImage = Obj("cercleImage", t).AddComponent<Image>();
+        MenuCredits mc = Obj("Credits", t).AddComponent<MenuCredits>();
+        mc.createdBy = Txt("createdBy", mc.transform);
+        mc.basedOn = Txt("basedOn", mc.transform);
+        mc.thanksBeta = Txt("thanksBeta", mc.transform);
+        mc.thanksTranslators = Txt("thanksTranslators", mc.transform);
+        mc.thanksAnonymous = Txt("thanksAnonymous", mc.transform);
+        mc.thanksSpecial = Txt("thanksSpecial", mc.transform);
+        mb.graphCreditsLoad = mc;
+        MenuInsideOtherGame og = Obj("AutreJeu", t).AddComponent<MenuInsideOtherGame>();
+        og.gameMiniature = Obj("gameMiniature", og.transform).AddComponent<Image>();
+        og.gameScreen = Obj("gameScreen", og.transform).AddComponent<Image>();
+        og.gameName = Txt("gameName", og.transform);
+        og.gameSubName = Txt("gameSubName", og.transform);
+        og.gameDescription = Txt("gameDescription", og.transform);
+        og.gameNews = Lien("gameNews", og.transform);
+        og.gameSocial = Lien("gameSocial", og.transform);
+        og.gameTrailer = Lien("gameTrailer", og.transform);
+        Btn("imagePrecedente", og.transform, () => MenuBase.Instance.changeImage(true));
+        Btn("imageSuivante", og.transform, () => MenuBase.Instance.changeImage(false));
+        mb.graphInsideOGLoad = og;
+        Btn("missionsPrecedentes", t, MenuBase.missionsPrecedentes);
+        Btn("missionsSuivantes", t, MenuBase.missionsSuivantes);
+    }
+
+    static ButtonOtherGame Lien(string name, Transform parent)
+    {
+        GameObject go = Obj(name, parent);
+        ButtonOtherGame b = go.AddComponent<ButtonOtherGame>();
+        b.texte = go.AddComponent<Text>();
+        return b;
+    }
+
+    /// <summary>
+    /// The game scene: GameScene first (its Start runs first), the five territories with their
+    /// ground, towers 0 to 40 and places, the pause button and the pause menu.
+    /// </summary>
+    static void GameSceneObjects()
+    {
+        GameScene gs = Obj("GameScene").AddComponent<GameScene>();
+        EventSystemObj();
+        Sons();
+        gs.conteneurFenetres = Obj("Fenetres").transform;
+        gs.barreBasse = Obj("BarreBasse");
+        gs.conteneurCartesCombat = Obj("CartesCombat").transform;
+        gs.ligneMessage = Txt("LigneMessage", null);
+        gs.spriteMaterial = new Material(Shader.Find("Sprites/Default")) { name = "spriteMaterial" };
+        gs.spriteAdditiveMaterial = new Material(Shader.Find("Sprites/Additive")) { name = "spriteAdditiveMaterial" };
+        string[] noms = { "foret", "desert", "banquise", "montagne", "carthage" };
+        for (int id = 0; id < noms.Length; id++)
+        {
+            GameObject go = Obj(noms[id]);
+            go.layer = 8 + id;
+            go.transform.localPosition = new Vector3(1000 * id, 0, 0);
+            Territoire ter = go.AddComponent<Territoire>();
+            ter.Id = id; ter.Nom = noms[id];
+            BoxCollider sol = Obj("sol", go.transform).AddComponent<BoxCollider>();
+            sol.center = new Vector3(0, -0.5f, 0);
+            sol.size = new Vector3(400, 1, 400);
+            int nbTours = id < 4 ? 10 : 1;
+            for (int k = 0; k < nbTours; k++)
+            {
+                Tour tour = Obj("tour" + (id * 10 + k), go.transform).AddComponent<Tour>();
+                tour.nom = "tour" + k;
+                tour.ID_universel = id * 10 + k; tour.ID_de_secteur = k; tour.type_secteur = id;
+                tour.passageVers = id < 4 ? ((id + 1) % 4) * 10 + k : 0;
+                tour.transform.localPosition = new Vector3((k % 5) * 60 - 120, 0, (k / 5) * 80 - 40);
+                ter.listeEmplacements.Add(tour);
+            }
+            if (id == 4)
+            {
+                string[] lieux = { "clef1", "clef2", "clef3", "sortieLabyrinthe" };
+                for (int k = 0; k < lieux.Length; k++)
+                {
+                    LyokoElement lieu = Obj(lieux[k], go.transform).AddComponent<LyokoElement>();
+                    lieu.nom = lieu.nomTraduit = lieux[k];
+                    lieu.transform.localPosition = new Vector3(k * 50 - 75, 0, 60);
+                    ter.listeEmplacements.Add(lieu);
+                }
+            }
+        }
+        Btn("BoutonPause", null, () => GameScene.Instance.enablePause());
+        GameObject pause = Obj("MenuPause");
+        gs.menuPause = pause;
+        Menu(pause.transform, new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 });
+    }
+
+    static void ResultsScene()
+    {
+        Sons();
+        EventSystemObj();
+        Results r = Obj("Results").AddComponent<Results>();
+        FiltreTransition ft = Obj("FiltreTransition", r.transform).AddComponent<FiltreTransition>();
+        ft.image = ft.gameObject.AddComponent<Image>();
+        r.filtreTransition = ft;
+        r.titre = Txt("titre", r.transform);
+        r.partieType = Txt("partieType", r.transform);
+        r.resultats = Txt("resultats", r.transform);
+        r.recommencer = Btn("recommencer", r.transform, r.btnToRestart).GetComponent<Text>();
+        r.retourMenu = Btn("retourMenu", r.transform, r.btnToMenu).GetComponent<Text>();
+        r.DNA = Obj("DNA", r.transform).AddComponent<Animator>();
+    }
+
+    /// <summary>
+    /// What the screen shows: the clickable objects with their labels, the other texts, the open
+    /// windows, the guides on the map and the message line.
+    /// </summary>
+    public static List<string> Screen()
+    {
+        List<string> lignes = new List<string>();
+        HashSet<Text> vus = new HashSet<Text>();
+        foreach (GameObject go in EngineHost.SceneObjects())
+        {
+            if (!go.activeInHierarchy || go.GetComponent<IPointerClickHandler>() == null) continue;
+            StringBuilder sb = new StringBuilder();
+            foreach (Text tx in go.GetComponentsInChildren<Text>())
+            {
+                vus.Add(tx);
+                if (tx.text != string.Empty) sb.Append(sb.Length > 0 ? " | " : string.Empty).Append(tx.text);
+            }
+            lignes.Add("[" + go.name + "] " + sb);
+        }
+        foreach (GameObject go in EngineHost.SceneObjects())
+        {
+            Text tx = go.GetComponent<Text>();
+            if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage")
+                lignes.Add(go.name + ": " + tx.text);
+        }
+        foreach (ActionsF f in ActionsF.liste)
+            if (f.isVisible()) lignes.Add("window: " + f.nomFenetre + (f.etat == 1 ? " (opening)" : string.Empty));
+        foreach (LyokoGuide lg in LyokoGuide.liste)
+            if (lg && lg.gameObject.activeSelf)
+                lignes.Add("guide: " + lg.nom + " camp " + lg.camp + " in " + lg.territoire.Nom + " at " + lg.transform.localPosition + " PV " + lg.PV);
+        if (MSG.dernierMessage != string.Empty) lignes.Add("message: " + MSG.dernierMessage);
+        return lignes;
+    }
+}
