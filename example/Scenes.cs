@@ -64,12 +64,13 @@ public static class Scenes
 
     /// <summary>
     /// The menu's base object: its lines (one object per id, named "Line<id>"), description box and
-    /// filters. The main menu adds its credits, other-game panel and circle image.
+    /// filters, under the base or under the panel t. The main menu adds its credits, other-game
+    /// panel and circle image.
     /// </summary>
-    static MenuBase Menu(Transform parent, int[] ids)
+    static MenuBase Menu(int[] ids, Transform t = null)
     {
-        MenuBase mb = Obj("MenuBase", parent).AddComponent<MenuBase>();
-        Transform t = mb.transform;
+        MenuBase mb = Obj("MenuBase").AddComponent<MenuBase>();
+        if (t == null) t = mb.transform;
         mb.RAWimg = Obj("RawImage", t).AddComponent<RawImage>();
         mb.Descr = Txt("Description", t);
         FiltreTransition ft = Obj("FiltreTransition", t).AddComponent<FiltreTransition>();
@@ -93,7 +94,7 @@ public static class Scenes
     {
         EventSystemObj();
         Sons();
-        MenuBase mb = Menu(null, new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 20, 21, 22, 23, 24, 25, 26 });
+        MenuBase mb = Menu(new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 20, 21, 22, 23, 24, 25, 26 });
         Transform t = mb.transform;
         mb.cercleImage = Obj("cercleImage", t).AddComponent<Image>();
         MenuCredits mc = Obj("Credits", t).AddComponent<MenuCredits>();
@@ -177,9 +178,9 @@ public static class Scenes
             }
         }
         Btn("BoutonPause", null, () => GameScene.Instance.enablePause());
-        GameObject pause = Obj("MenuPause");
-        gs.menuPause = pause;
-        Menu(pause.transform, new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 });
+        // the pause menu's base stays active so that its Start runs; GameScene shows and hides its panel
+        gs.menuPause = Obj("MenuPause");
+        Menu(new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 }, gs.menuPause.transform);
     }
 
     static void ResultsScene()

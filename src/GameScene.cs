@@ -46,6 +46,7 @@ public class GameScene : MonoBehaviour
         VarG.meduseFonction.RAZ(true); VarG.gardienFonction.RAZ(true); VarG.kolosseFonction.RAZ(true); VarG.kalamarFonction.RAZ(true);
         VarG.scFrance.seuilDegats = 0;
         VarG.modePause = false;
+        menuPause.SetActive(false);
         VarG.gamePlayedcount++;
         VarG.carthage = Territoire.getByName("carthage");
         VarG.montagne = Territoire.getByName("montagne");

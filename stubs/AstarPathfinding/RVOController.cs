@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace Pathfinding.RVO;
 
-// Each Update: the ground is the highest top face (y + center.y + size.y / 2) of the enabled BoxColliders
+// Each Update: the ground is the highest top face (y + center.y + size.y / 2) of the enabled, non-trigger BoxColliders
 // of other active scene objects whose x/z footprint holds the agent and whose top is at or below its y + 0.01.
 // While gravity is on and not locked, the agent falls 50 units per second, down to the ground if there is one.
 // distanceSol is then its height above the ground (PositiveInfinity with no ground under it).
@@ -41,7 +41,7 @@ public class RVOController : MonoBehaviour
             if (go.destroyed || go == gameObject || !go.activeInHierarchy) continue;
             foreach (var box in go.GetComponents<BoxCollider>())
             {
-                if (!box.enabled) continue;
+                if (!box.enabled || box.isTrigger) continue;
                 Vector3 c = go.transform.position + box.center, s = box.size;
                 float top = c.y + s.y / 2f;
                 if (top > p.y + 0.01f || top <= best) continue;
