@@ -164,6 +164,7 @@ public static class Scenes
                 tour.passageVers = id < 4 ? ((id + 1) % 4) * 10 + k : 0;
                 tour.transform.localPosition = new Vector3((k % 5) * 60 - 120, 0, (k / 5) * 80 - 40);
                 ter.listeEmplacements.Add(tour);
+                MiniCarteTourDe(tour);
             }
             if (id == 4)
             {
@@ -181,6 +182,19 @@ public static class Scenes
         // the pause menu's base stays active so that its Start runs; GameScene shows and hides its panel
         gs.menuPause = Obj("MenuPause");
         Menu(new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 }, gs.menuPause.transform);
+    }
+
+    /// <summary>
+    /// The tower's mini card on the virtual map: sprite, word and number.
+    /// </summary>
+    static void MiniCarteTourDe(Tour tour)
+    {
+        GameObject go = Obj("miniCarte" + tour.ID_universel, tour.transform);
+        go.AddComponent<SpriteRenderer>();
+        MiniCarteTour mc = go.AddComponent<MiniCarteTour>();
+        mc.TXTWord = Txt("mot", go.transform);
+        mc.TXTNum = Txt("num", go.transform);
+        tour.miniCarte = mc;
     }
 
     static void ResultsScene()
@@ -221,7 +235,7 @@ public static class Scenes
         foreach (GameObject go in EngineHost.SceneObjects())
         {
             Text tx = go.GetComponent<Text>();
-            if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage")
+            if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage" && go.GetComponentInParent<MiniCarteTour>() == null)
                 lignes.Add(go.name + ": " + tx.text);
         }
         foreach (ActionsF f in ActionsF.liste)
@@ -229,6 +243,8 @@ public static class Scenes
         foreach (LyokoGuide lg in LyokoGuide.liste)
             if (lg && lg.gameObject.activeSelf)
                 lignes.Add("guide: " + lg.nom + " camp " + lg.camp + " in " + lg.territoire.Nom + " at " + lg.transform.localPosition + " PV " + lg.PV);
+        foreach (Tour t in Tour.getListeToursActives())
+            lignes.Add("tower " + t.ID_universel + " (" + Territoire.getByID(t.type_secteur).Nom + " " + t.miniCarte.TXTNum.text + ") held by " + t.activation + ", mini card " + t.miniCarte.GetComponent<SpriteRenderer>().sprite.name);
         if (MSG.dernierMessage != string.Empty) lignes.Add("message: " + MSG.dernierMessage);
         return lignes;
     }

@@ -23,6 +23,7 @@ public class ActionsReseauElectrique : ActionsF
     {
         tourCharge = numTour;
         enCharge = true;
+        ouvrir();
         etatTXT.text = MSG.getWord("tour") + " " + numTour + " : " + MSG.getWord("activ");
     }
 }

@@ -25,6 +25,10 @@ public class Tour : LyokoElement
     /// </summary>
     public Vector3 devant = new Vector3(0, 0, -8);
     public SpectreDeTour spectre;
+    /// <summary>
+    /// sa mini carte sur la carte virtuelle (inspecteur), suit qui tient la tour
+    /// </summary>
+    public MiniCarteTour miniCarte;
 
     void Awake()
     {
@@ -34,7 +38,17 @@ public class Tour : LyokoElement
         liste.Add(this);
     }
 
+    void Start()
+    {
+        if (miniCarte) miniCarte.SetTour(this);
+    }
+
     void OnDestroy() { liste.Remove(this); }
+
+    public void majMiniCarte()
+    {
+        if (miniCarte) miniCarte.updateArt();
+    }
 
     public static Tour getByID(int ID_universel)
     {
@@ -92,6 +106,7 @@ public class Tour : LyokoElement
         Debug.Log("tour " + ID_universel + " (" + activation + ") desactivee par " + par);
         activation = string.Empty;
         energieProfile.rendreEnergie(false);
+        majMiniCarte();
         if (spectre != null)
         {
             spectre = null;
@@ -106,6 +121,7 @@ public class Tour : LyokoElement
     {
         if (activation != string.Empty) desactiver("destruction");
         ko = true;
+        majMiniCarte();
     }
 
     /// <summary>
