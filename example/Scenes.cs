@@ -168,7 +168,7 @@ public static class Scenes
             }
             if (id == 4)
             {
-                string[] lieux = { "clef1", "clef2", "clef3", "sortieLabyrinthe" };
+                string[] lieux = { "clef1", "clef2", "clef3", "sortieLabyrinthe", "tour1" };
                 for (int k = 0; k < lieux.Length; k++)
                 {
                     LyokoElement lieu = Obj(lieux[k], go.transform).AddComponent<LyokoElement>();

@@ -46,6 +46,7 @@ public class Xana : Camps
 
         TReactivity.Start();
         TInitiative.Start();
+        THarcelement.Start();
     }
 
     /// <summary>
@@ -198,8 +199,8 @@ public class Xana : Camps
                 {
                     if (ActionsF.journalDecrypt.graph.coroutineTIMERdecryptage.IsRunning)
                     {
-                        // Sends 5 energy units when a hero guide stands at the tower's entry, and
-                        // 1 otherwise.
+                        // Sends 5 energy units when a monster (camp 0) stands at the tower's
+                        // entry, and 1 otherwise.
                         bool attente = false;
                         foreach (LyokoGuide LG in LyokoGuide.liste)
                         {
