@@ -573,7 +573,7 @@ public class Xana : Camps
             foreach (LyokoGuide LG in LyokoGuide.liste)
             {
                 // Once two defenders for this tower are counted, no further monsters receive the
-                // defend order. Monsters given the order in this pass do not add to the count.
+                // defend order. Monsters given the order in this pass add to the count.
                 if (somme < 2)
                 {
                     if (LG.defendreTour && LG.defendreTourIDuniv == numTour)
@@ -584,6 +584,7 @@ public class Xana : Camps
                     else if (LG.camp == 0 && LG.territoire.Id == Tour.getByID(numTour).type_secteur && !LG.attaquerTour)
                     {
                         LG.ordonnerDefenseTour(numTour);
+                        somme++;
                     }
                 }
             }

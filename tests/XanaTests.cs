@@ -338,15 +338,15 @@ public class XanaTests
         LyokoGuide m2 = Monstre("block", 36), m3 = Monstre("krabe", 37), m4 = Monstre("frolion", 38);
         X.initMonstre(m4, "attaquer", 30);
         X.defendreTour(35);
-        Assert.True(m2.defendreTour && m3.defendreTour);
-        Assert.False(m4.defendreTour);
-        LyokoGuide m5 = Monstre("megatank", 35);
+        Assert.True(m2.defendreTour);
+        Assert.False(m3.defendreTour || m4.defendreTour);
         X.defendreTour(35);
-        Assert.False(m5.defendreTour);
+        Assert.False(m3.defendreTour);
         // rameuter : seuls les monstres libres du territoire rejoignent l'appelant
         X.rameuterMonstres(d1);
-        Assert.Equal(d1, m5.objectif);
+        Assert.Equal(d1, m3.objectif);
         Assert.NotEqual(d1, m2.objectif);
+        Assert.NotEqual(d1, m4.objectif);
         Assert.Empty(EngineHost.exceptions);
     }
 
