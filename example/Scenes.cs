@@ -200,6 +200,19 @@ public static class Scenes
     }
 
     /// <summary>
+    /// The menu's pictures: the circle image and the other game's miniature, by sprite name.
+    /// </summary>
+    static void Images(List<string> lignes)
+    {
+        foreach (GameObject go in EngineHost.SceneObjects())
+        {
+            Image im = go.GetComponent<Image>();
+            if (im != null && im.sprite != null && go.activeInHierarchy && (go.name == "cercleImage" || go.name == "gameMiniature"))
+                lignes.Add(go.name + ": " + im.sprite.name);
+        }
+    }
+
+    /// <summary>
     /// What the screen shows: the clickable objects with their labels, the other texts, the open
     /// windows, the guides on the map and the message line.
     /// </summary>
@@ -224,6 +237,7 @@ public static class Scenes
             if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage")
                 lignes.Add(go.name + ": " + tx.text);
         }
+        Images(lignes);
         foreach (ActionsF f in ActionsF.liste)
             if (f.isVisible()) lignes.Add("window: " + f.nomFenetre + (f.etat == 1 ? " (opening)" : string.Empty));
         foreach (LyokoGuide lg in LyokoGuide.liste)

@@ -251,15 +251,18 @@ public class SavedPreferences
     }
 
     /// <summary>
-    /// Pushes stored values into game systems. It reads ActionsF objects, so they must already
-    /// exist.
+    /// Pushes stored values into game systems. The connexion windows exist only once GameScene
+    /// made them; in the menu they are skipped.
     /// </summary>
     public static void chargeInGameScene()
     {
         Debug.Log("chargement des préférences dans le jeu _ currentScene: " + Application.loadedLevelName);
         LyokoGuerrier.codeTerreObligatoire = aelitaOnLyoko.toBool();
+        if (ActionsF.connexionLyoko != null) // made by GameScene, not there in the menu
+        {
         ActionsF.connexionLyoko.autoConnexion = autoConnexionLyoko.toBool();
         ActionsF.connexionCoeurVirtuel.autoConnexion = autoConnexionCoeurVirtuel.toBool();
+        }
         VarG.difficultyLEVEL = difficultyLevel.currentValue;
         // The stored quality is replaced by the engine's current level rather than applied to it.
         quality.currentValue = QualitySettings.GetQualityLevel();

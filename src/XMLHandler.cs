@@ -36,30 +36,30 @@ public static class XMLHandler
     }
 
     /// <summary>
-    /// A missing or unreadable file leaves the current values. Whatever chargerValuesFromXML
-    /// throws while pushing them into the scene is logged too (values already applied stay).
+    /// A missing or unreadable file leaves the current values.
     /// </summary>
     public static void chargerPreferences()
     {
         if (!File.Exists(chemin)) return;
         bool jeuxNonSauves = VarG.gamePlayedcount > 0;
+        List<int> listeINT = new List<int>();
+        List<string> listeSTRING = new List<string>();
+        int total = 0;
         try
         {
-            List<int> listeINT = new List<int>();
-            List<string> listeSTRING = new List<string>();
-            int total = 0;
             foreach (Config c in PreferencesManager.Load(chemin).Content)
             {
                 if (c.type == "level") listeINT.Add(c.valeur);
                 else if (c.type == "shortcut") listeSTRING.Add(c.texte ?? string.Empty);
                 else if (c.type == "games") total = c.valeur;
             }
-            SavedPreferences.chargerValuesFromXML(listeINT, listeSTRING, total);
         }
         catch (Exception e)
         {
             Debug.Log("preferences not loaded: " + e.Message);
+            return;
         }
+        SavedPreferences.chargerValuesFromXML(listeINT, listeSTRING, total);
         // chargerValuesFromXML folded this session's games into the total: write it at once
         if (jeuxNonSauves && VarG.gamePlayedcount == 0) sauvegarderPreferences();
     }

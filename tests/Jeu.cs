@@ -18,6 +18,9 @@ public static class Jeu
         EngineHost.Reset();
         EngineHost.persistentDataPath = Directory.CreateTempSubdirectory("prefs").FullName;
         foreach (LevelPreference lp in LevelPreference.liste) lp.resetValue();
+        SavedPreferences.shortcutFliste.Clear();
+        SavedPreferences.totalGamesPlayed = 0;
+        VarG.gamePlayedcount = 0;
         MenuBase.currentMenuMode = MenuBaseModes.nothing;
         VarG.langage = "en";
         VarG.gameType_Untranslated = "quickgame";
