@@ -181,6 +181,35 @@ public static class Scenes
         // the pause menu's base stays active so that its Start runs; GameScene shows and hides its panel
         gs.menuPause = Obj("MenuPause");
         Menu(new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 }, gs.menuPause.transform);
+        TouchesEtRendu();
+    }
+
+    /// <summary>
+    /// Touches and render mode: the detective on the scene's input module, two markers, the map's
+    /// render camera (forwarder and buffer control, drawing into the texture) and the toggle with
+    /// its render plane group.
+    /// </summary>
+    static void TouchesEtRendu()
+    {
+        ClickAndTouchDetective ctd = Obj("ClickAndTouchDetective").AddComponent<ClickAndTouchDetective>();
+        ctd.inputModule = GameObject.Find("EventSystem").GetComponent<StandaloneInputModuleCustom>();
+        for (int i = 1; i <= 2; i++)
+        {
+            GameObject m = Obj("Marqueur" + i);
+            m.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = "marqueur" };
+            m.AddComponent<BoxCollider>();
+            m.AddComponent<RayTestMarker>();
+        }
+        // built inactive, so that OnEnable finds the fields set, as a loaded scene does
+        GameObject cam = Obj("CameraRendu", null, false);
+        cam.AddComponent<RaycastForwarder>();
+        RenderBufferControl rbc = cam.AddComponent<RenderBufferControl>();
+        rbc.cam = cam.GetComponent<Camera>();
+        rbc.renderTexture = new RenderTexture(1280, 720, 24) { name = "renduCarte" };
+        cam.SetActive(true);
+        RenderModeToggle rmt = Obj("RenderModeToggle").AddComponent<RenderModeToggle>();
+        rmt.controller = rbc;
+        rmt.renderPlaneGroup = Obj("PlansRendu");
     }
 
     static void ResultsScene()
@@ -229,6 +258,9 @@ public static class Scenes
         foreach (LyokoGuide lg in LyokoGuide.liste)
             if (lg && lg.gameObject.activeSelf)
                 lignes.Add("guide: " + lg.nom + " camp " + lg.camp + " in " + lg.territoire.Nom + " at " + lg.transform.localPosition + " PV " + lg.PV);
+        foreach (RayTestMarker r in Object.FindObjectsOfType<RayTestMarker>())
+            lignes.Add("marker: " + r.name + " " + r.GetComponent<MeshRenderer>().material.color);
+        foreach (string g in EngineHost.guiLabels) lignes.Add("[gui] " + g);
         if (MSG.dernierMessage != string.Empty) lignes.Add("message: " + MSG.dernierMessage);
         return lignes;
     }

@@ -1,9 +1,10 @@
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// Base class for clickable world elements; subclasses override the raycast mouse hooks.
 /// </summary>
-public class LyokoElement : MonoBehaviour
+public class LyokoElement : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler
 {
     public string nom = "SANSNOM";
     public string nomTraduit = "SANSNOM";
@@ -24,4 +25,10 @@ public class LyokoElement : MonoBehaviour
     public virtual void OnMouseExitRaycast()
     {
     }
+
+    // The pointer events of the raycast that found this element (through the RaycastForwarder's camera on the map) reach the hooks.
+    public void OnPointerDown(PointerEventData e) { OnMouseDownRaycast(); }
+    public void OnPointerUp(PointerEventData e) { OnMouseUpRaycast(); }
+    public void OnPointerEnter(PointerEventData e) { OnMouseOverRaycast(); }
+    public void OnPointerExit(PointerEventData e) { OnMouseExitRaycast(); }
 }

@@ -22,6 +22,7 @@ public class RaycastForwarder : MonoBehaviour
 
 	void Start()
 	{
+		cam = GetComponent<Camera>();
 	}
 
 	void Update()
