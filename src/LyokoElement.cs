@@ -26,7 +26,8 @@ public class LyokoElement : MonoBehaviour, IPointerDownHandler, IPointerUpHandle
     {
     }
 
-    // The pointer events of the raycast that found this element (through the RaycastForwarder's camera on the map) reach the hooks.
+    // The pointer events that the event system sends to the element under the pointer (found on the
+    // map through the RaycastForwarder's camera) call the raycast hooks.
     public void OnPointerDown(PointerEventData e) { OnMouseDownRaycast(); }
     public void OnPointerUp(PointerEventData e) { OnMouseUpRaycast(); }
     public void OnPointerEnter(PointerEventData e) { OnMouseOverRaycast(); }
