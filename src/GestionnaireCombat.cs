@@ -20,7 +20,7 @@ public class GestionnaireCombat
     public List<LyokoGuide> lgDUO = new List<LyokoGuide>();
     public int idAttaquant;
     public LyokoGuide lgAttaquant;
-    public List<CarteCombat> ccgraphsDUO;
+    public List<CarteCombat> ccgraphsDUO = new List<CarteCombat>();
     /// <summary>
     /// Targets of the current attack, cleared at the start of each turn.
     /// </summary>
@@ -40,11 +40,11 @@ public class GestionnaireCombat
     public int campInverse = 0;
     public float tailleccgraphMINI = 0.39f;
     public float vitesseTransition = 0.4f;
-    public static List<int> positionsXanaX;
+    public static List<int> positionsXanaX = new List<int>();
     public static int positionsJeremieX = -30;
     public static int positionsOvervehiculesX = 48;
-    public static List<int> positionsOvervehiculesY;
-    public static List<int> positionsY;
+    public static List<int> positionsOvervehiculesY = new List<int>();
+    public static List<int> positionsY = new List<int>();
     public bool tourSuiveurAttaquant = false;
     public bool vagueMonstresRameutés = false;
     public bool finDeTourActive = false;
@@ -124,8 +124,7 @@ public class GestionnaireCombat
 
 
     /// <summary>
-    /// The three static position lists must already be created before this call, since they are
-    /// cleared and refilled here.
+    /// The three static position lists are cleared and refilled here.
     /// </summary>
     public void demarrerCombat(List<int> IDG)
     {//effectué avant le tourEtape0
@@ -140,6 +139,7 @@ public class GestionnaireCombat
         // Added on every call, so starting twice puts this manager in the list twice and its timer
         // advances twice per tick.
         liste.Add(this);
+        combatEnCours = true;
         attenteRaz = false;
         if (IDG != null)
         {
@@ -196,6 +196,7 @@ public class GestionnaireCombat
                 GestionnaireCombat.positionsY[IDccgraphXANA.Count]
             );//positionne a l'emplacement du nb de groupe attaquant
             lgXANA.Add(lg);
+            IDccgraphXANA.Add(Listeccgraphs.Count - 1);
             if (meneur == true)
             {
                 // Only the first XANA leader of a combat calls in the monster wave; the flag is
@@ -262,8 +263,6 @@ public class GestionnaireCombat
 
         //affichage_attaquant
 
-        lgAttaquant = null;
-
         foreach (LyokoGuide l in lgJEREMIE)
         {
             IDtemp = l.identifier_CAudio();
@@ -277,8 +276,6 @@ public class GestionnaireCombat
         verif();//passe au prochain si l'attaquant est le suiveur, ou bien un véhicule
         if (campActuel == 1)
         {
-            // Dereferences lgAttaquant right after verif; verif itself reads lgAttaquant.nom, so
-            // lgAttaquant must already be set.
             lgAttaquant.blocageATT = 1;
         }
         majModificateurs();
@@ -332,6 +329,12 @@ public class GestionnaireCombat
     private void verif()
     {
         tourSuiveurAttaquant = false;
+        if (IDsuiveur == -1)
+        {//au guide suivant dans la liste, le premier au début du combat
+            idAttaquant = (listelyokoguides.IndexOf(lgAttaquant) + 1) % listelyokoguides.Count;
+            lgAttaquant = GetGuideByID(idAttaquant);
+            campActuel = lgAttaquant.camp;
+        }
         if (campActuel == 0 && lgAttaquant.unitésEnPlus == true)
         {
             // With three followers IDsuiveur goes 0, 1, 2, then back to -1.
@@ -762,6 +765,7 @@ public class GestionnaireCombat
                 lg.terminer_combat();
             }
             listelyokoguides.Clear();
+            foreach (CarteCombat c in Listeccgraphs) Object.Destroy(c.gameObject);
             Listeccgraphs.Clear();
             IDccgraphJEREMIE.Clear();
             IDccgraphXANA.Clear();
@@ -777,9 +781,9 @@ public class GestionnaireCombat
             campActuel = 1;
             campInverse = 0;
             idAttaquant = 0;
+            lgAttaquant = null;
             carteAudio_wait = 0;
             lgDUO.Clear();
-            // ccgraphsDUO is never created in this class, so this throws while it is null.
             ccgraphsDUO.Clear();
             tourSuiveurAttaquant = false;
             vagueMonstresRameutés = false;
@@ -824,8 +828,9 @@ public class GestionnaireCombat
         int count = 0;
         foreach (LyokoGuide lg in lgXANA)
         {
-            // On the first pass count is 0, so this reads index -1.
-            if (verifSuiveur(lg.IDunitésEnPlus[count - 1]) == true)
+            // The leader's own entry comes first, then one entry per follower.
+            int n = count - lgXANA.IndexOf(lg);
+            if (n > 0 && verifSuiveur(lg.IDunitésEnPlus[n - 1]) == true)
             {
                 //pas de modificateurs pour les IA
             }
