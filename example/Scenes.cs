@@ -182,6 +182,35 @@ public static class Scenes
         // the pause menu's base stays active so that its Start runs; GameScene shows and hides its panel
         gs.menuPause = Obj("MenuPause");
         Menu(new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 }, gs.menuPause.transform);
+        TouchesEtRendu();
+    }
+
+    /// <summary>
+    /// Touches and render mode: the detective on the scene's input module, two markers, the map's
+    /// render camera (forwarder and buffer control, drawing into the texture) and the toggle with
+    /// its render plane group.
+    /// </summary>
+    static void TouchesEtRendu()
+    {
+        ClickAndTouchDetective ctd = Obj("ClickAndTouchDetective").AddComponent<ClickAndTouchDetective>();
+        ctd.inputModule = GameObject.Find("EventSystem").GetComponent<StandaloneInputModuleCustom>();
+        for (int i = 1; i <= 2; i++)
+        {
+            GameObject m = Obj("Marqueur" + i);
+            m.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = "marqueur" };
+            m.AddComponent<BoxCollider>();
+            m.AddComponent<RayTestMarker>();
+        }
+        // built inactive, so that OnEnable finds the fields set, as a loaded scene does
+        GameObject cam = Obj("CameraRendu", null, false);
+        cam.AddComponent<RaycastForwarder>();
+        RenderBufferControl rbc = cam.AddComponent<RenderBufferControl>();
+        rbc.cam = cam.GetComponent<Camera>();
+        rbc.renderTexture = new RenderTexture(1280, 720, 24) { name = "renduCarte" };
+        cam.SetActive(true);
+        RenderModeToggle rmt = Obj("RenderModeToggle").AddComponent<RenderModeToggle>();
+        rmt.controller = rbc;
+        rmt.renderPlaneGroup = Obj("PlansRendu");
     }
 
     /// <summary>
@@ -214,6 +243,19 @@ public static class Scenes
     }
 
     /// <summary>
+    /// The menu's pictures: the circle image and the other game's miniature, by sprite name.
+    /// </summary>
+    static void Images(List<string> lignes)
+    {
+        foreach (GameObject go in EngineHost.SceneObjects())
+        {
+            Image im = go.GetComponent<Image>();
+            if (im != null && im.sprite != null && go.activeInHierarchy && (go.name == "cercleImage" || go.name == "gameMiniature"))
+                lignes.Add(go.name + ": " + im.sprite.name);
+        }
+    }
+
+    /// <summary>
     /// What the screen shows: the clickable objects with their labels, the other texts, the open
     /// windows, the guides on the map and the message line.
     /// </summary>
@@ -238,6 +280,7 @@ public static class Scenes
             if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage" && go.GetComponentInParent<MiniCarteTour>() == null)
                 lignes.Add(go.name + ": " + tx.text);
         }
+        Images(lignes);
         foreach (ActionsF f in ActionsF.liste)
             if (f.isVisible()) lignes.Add("window: " + f.nomFenetre + (f.etat == 1 ? " (opening)" : string.Empty));
         foreach (LyokoGuide lg in LyokoGuide.liste)
@@ -245,6 +288,9 @@ public static class Scenes
                 lignes.Add("guide: " + lg.nom + " camp " + lg.camp + " in " + lg.territoire.Nom + " at " + lg.transform.localPosition + " PV " + lg.PV);
         foreach (Tour t in Tour.getListeToursActives())
             lignes.Add("tower " + t.ID_universel + " (" + Territoire.getByID(t.type_secteur).Nom + " " + t.miniCarte.TXTNum.text + ") held by " + t.activation + ", mini card " + t.miniCarte.GetComponent<SpriteRenderer>().sprite.name);
+        foreach (RayTestMarker r in Object.FindObjectsOfType<RayTestMarker>())
+            lignes.Add("marker: " + r.name + " " + r.GetComponent<MeshRenderer>().material.color);
+        foreach (string g in EngineHost.guiLabels) lignes.Add("[gui] " + g);
         if (MSG.dernierMessage != string.Empty) lignes.Add("message: " + MSG.dernierMessage);
         return lignes;
     }
