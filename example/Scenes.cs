@@ -177,10 +177,86 @@ public static class Scenes
                 }
             }
         }
+        ComposantsJeu(gs);
         Btn("BoutonPause", null, () => GameScene.Instance.enablePause());
         // the pause menu's base stays active so that its Start runs; GameScene shows and hides its panel
         gs.menuPause = Obj("MenuPause");
         Menu(new int[] { 0, 1, 2, 3, 4, 5, 20, 21, 22, 23, 24, 25, 26 }, gs.menuPause.transform);
+    }
+
+    /// <summary>
+    /// The game scene's components: a mini card per tower, the map's coordinates, the objective
+    /// line, the target effect, the 3D Lyoko, the top buttons, the gauge and the quality manager
+    /// with its cameras, render textures and effects.
+    /// </summary>
+    static void ComposantsJeu(GameScene gs)
+    {
+        foreach (Tour tour in Object.FindObjectsOfType<Tour>())
+        {
+            MiniCarteTour mct = Obj("miniCarte", tour.transform, false).AddComponent<MiniCarteTour>();
+            mct.gameObject.AddComponent<SpriteRenderer>();
+            mct.TXTWord = Txt("mot", mct.transform);
+            mct.TXTNum = Txt("num", mct.transform);
+            tour.miniCarte = mct;
+        }
+        MiniCarteCrd crd = Obj("MiniCarteCrd").AddComponent<MiniCarteCrd>();
+        crd.TXTWord = Txt("crdMot", crd.transform);
+        crd.TXTNum_X = Txt("crdX", crd.transform);
+        crd.TXTNum_Z = Txt("crdZ", crd.transform);
+        gs.miniCarteCrd = crd;
+        ObjectiveLine ol = Obj("ObjectiveLine", null, false).AddComponent<ObjectiveLine>();
+        ol.lr = ol.gameObject.AddComponent<LineRenderer>();
+        gs.objectiveLine = ol;
+        TargetFX fx = Obj("TargetFX").AddComponent<TargetFX>();
+        fx.MainAnim = fx.gameObject.AddComponent<Animator>();
+        gs.targetFX = fx;
+        Lyoko3D l3 = Obj("Lyoko3D").AddComponent<Lyoko3D>();
+        l3.carthage = Obj("carthage3D", l3.transform);
+        l3.montagne = Obj("montagne3D", l3.transform);
+        l3.desert = Obj("desert3D", l3.transform);
+        l3.foret = Obj("foret3D", l3.transform);
+        l3.banquise = Obj("banquise3D", l3.transform);
+        gs.lyoko3D = l3;
+        InterfaceBoutonsHaut ibh = Obj("InterfaceBoutonsHaut").AddComponent<InterfaceBoutonsHaut>();
+        string[,] boutons = { { "vmap", "carteVirtuelle" }, { "superscan", "superscan" }, { "scanner", "transition" }, { "journal", "journalJeremie" } };
+        for (int i = 0; i < boutons.GetLength(0); i++)
+        {
+            UpperButton ub = Obj("UpperButton_" + boutons[i, 1], ibh.transform).AddComponent<UpperButton>();
+            ub.cle = boutons[i, 0]; ub.fenetre = boutons[i, 1];
+            ub.label = ub.gameObject.AddComponent<Text>();
+            ibh.buttons.Add(ub);
+        }
+        gs.interfaceBoutonsHaut = ibh;
+        GaugeVirtualObject gvo = Obj("GaugeVirtualObject").AddComponent<GaugeVirtualObject>();
+        gvo.gauges = gvo.gameObject.AddComponent<Image>();
+        gvo.pourcentage = Txt("jaugePourcentage", gvo.transform);
+        OptimizationManager om = Obj("OptimizationManager").AddComponent<OptimizationManager>();
+        om.rTex_vmapSD = new RenderTexture(256, 256, 16) { name = "vmapSD" };
+        om.rTex_vmapHD = new RenderTexture(1024, 1024, 16) { name = "vmapHD" };
+        om.rTex_superscanLow = new RenderTexture(128, 128, 16) { name = "superscanLow" };
+        om.rTex_superscanNormal = new RenderTexture(512, 512, 16) { name = "superscanNormal" };
+        om.rTex_superscanHigh = new RenderTexture(1024, 1024, 16) { name = "superscanHigh" };
+        om.rTex_lgSD = new RenderTexture(256, 256, 16) { name = "lgSD" };
+        om.rTex_lgHD = new RenderTexture(1024, 1024, 16) { name = "lgHD" };
+        om.rTex_lyokoMapSD = new RenderTexture(256, 256, 16) { name = "lyokoMapSD" };
+        om.rTex_lyokoMapHD = new RenderTexture(1024, 1024, 16) { name = "lyokoMapHD" };
+        om.RTCamVmap = Cam("RTCamVmap", om.rTex_vmapHD, typeof(UnityStandardAssets.ImageEffects.CameraMotionBlur), typeof(UnityStandardAssets.ImageEffects.BloomOptimized));
+        om.RTCamSuperscan = Cam("RTCamSuperscan", om.rTex_superscanNormal, typeof(UnityStandardAssets.ImageEffects.Bloom), typeof(UnityStandardAssets.ImageEffects.BlurOptimized));
+        om.RTCamLocator = Cam("RTCamLocator", new RenderTexture(256, 256, 16) { name = "locator" }, typeof(UnityStandardAssets.ImageEffects.Bloom), typeof(UnityStandardAssets.ImageEffects.Antialiasing));
+        om.RTCam_LG_virt = Cam("RTCam_LG_virt", om.rTex_lgHD, typeof(UnityStandardAssets.ImageEffects.Antialiasing));
+        om.RTCam_LG_virtComplete = Cam("RTCam_LG_virtComplete", om.rTex_lgHD);
+        om.RTCamLyokoMap = Cam("RTCamLyokoMap", om.rTex_lyokoMapHD, typeof(UnityStandardAssets.ImageEffects.Antialiasing));
+        GameObject main = Cam("MainCamera", null, typeof(UnityStandardAssets.ImageEffects.ColorCorrectionCurves), typeof(UnityStandardAssets.ImageEffects.VignetteAndChromaticAberration));
+        om.colorCorrection = main.GetComponent<UnityStandardAssets.ImageEffects.ColorCorrectionCurves>();
+        om.vignette = main.GetComponent<UnityStandardAssets.ImageEffects.VignetteAndChromaticAberration>();
+    }
+
+    static GameObject Cam(string name, RenderTexture rt, params System.Type[] effets)
+    {
+        GameObject go = Obj(name);
+        go.AddComponent<Camera>().targetTexture = rt;
+        foreach (System.Type t in effets) go.AddComponent(t);
+        return go;
     }
 
     static void ResultsScene()
@@ -221,7 +297,7 @@ public static class Scenes
         foreach (GameObject go in EngineHost.SceneObjects())
         {
             Text tx = go.GetComponent<Text>();
-            if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage")
+            if (tx != null && go.activeInHierarchy && !vus.Contains(tx) && tx.text != string.Empty && go.name != "LigneMessage" && go.GetComponentInParent<Territoire>() == null)
                 lignes.Add(go.name + ": " + tx.text);
         }
         foreach (ActionsF f in ActionsF.liste)

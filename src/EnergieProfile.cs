@@ -24,6 +24,7 @@ public class EnergieProfile
         {
             Debug.Log("tour " + tour.ID_universel + " activee par " + Camps.noms[c]);
             tour.activation = Camps.noms[c];
+            tour.majMiniCarte();
         }
     }
 

@@ -29,6 +29,12 @@ public class GameScene : MonoBehaviour
     public GameObject menuPause;
     public Material spriteMaterial;
     public Material spriteAdditiveMaterial;
+    //composants de la scène
+    public InterfaceBoutonsHaut interfaceBoutonsHaut;
+    public Lyoko3D lyoko3D;
+    public MiniCarteCrd miniCarteCrd;
+    public ObjectiveLine objectiveLine;
+    public TargetFX targetFX;
 
     void Awake()
     {
@@ -45,6 +51,9 @@ public class GameScene : MonoBehaviour
         VarG.virtliste.Clear(); VarG.scannliste.Clear(); VarG.devirtliste.Clear(); VarG.perdusliste.Clear();
         VarG.meduseFonction.RAZ(true); VarG.gardienFonction.RAZ(true); VarG.kolosseFonction.RAZ(true); VarG.kalamarFonction.RAZ(true);
         VarG.scFrance.seuilDegats = 0;
+        GaugeVirtualObject.liste.Clear();
+        OptimizationManager.lastQualityLevel = -99;
+        ActionsAnomalie.activation = true;
         VarG.modePause = false;
         menuPause.SetActive(false);
         VarG.gamePlayedcount++;
@@ -98,6 +107,11 @@ public class GameScene : MonoBehaviour
         Camps.xana.initialisation();
         GaugeVirtualObject.initialisation();
         SavedPreferences.chargeInGameScene();
+        foreach (Tour t in Tour.liste)
+            if (t.miniCarte) t.miniCarte.SetTour(t);
+        if (interfaceBoutonsHaut) interfaceBoutonsHaut.initialisation();
+        if (lyoko3D) lyoko3D.maj();
+        if (miniCarteCrd) miniCarteCrd.camTargetRef = ActionsF.carteVirtuelle.camStrategicRTS.transform;
 
         // les héros commencent sur Lyoko si la partie le demande (Aelita seulement avec aelitaOnLyoko)
         if (SavedPreferences.lyokoOnStartup.toBool())

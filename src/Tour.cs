@@ -25,6 +25,7 @@ public class Tour : LyokoElement
     /// </summary>
     public Vector3 devant = new Vector3(0, 0, -8);
     public SpectreDeTour spectre;
+    public MiniCarteTour miniCarte;
 
     void Awake()
     {
@@ -91,6 +92,7 @@ public class Tour : LyokoElement
     {
         Debug.Log("tour " + ID_universel + " (" + activation + ") desactivee par " + par);
         activation = string.Empty;
+        majMiniCarte();
         energieProfile.rendreEnergie(false);
         if (spectre != null)
         {
@@ -106,6 +108,15 @@ public class Tour : LyokoElement
     {
         if (activation != string.Empty) desactiver("destruction");
         ko = true;
+        majMiniCarte();
+    }
+
+    /// <summary>
+    /// The mini card follows who holds the tower.
+    /// </summary>
+    public void majMiniCarte()
+    {
+        if (miniCarte && miniCarte.linkedPoint) miniCarte.updateArt();
     }
 
     /// <summary>
