@@ -21,7 +21,7 @@ public static class Scenes
     static GameObject Obj(string name, Transform parent = null, bool active = true)
     {
         GameObject go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent);
+        if (parent != null) go.transform.SetParent(parent, false);
         go.SetActive(active);
         return go;
     }

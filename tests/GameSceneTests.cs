@@ -50,4 +50,98 @@ public class GameSceneTests
         Assert.Empty(VarG.virtliste);
         Sans();
     }
+
+    // 2. les guides
+    [Fact]
+    public void UnGuideSeCreeSousSonTerritoireEtSeRecycle()
+    {
+        Jeu.Charger("GameScene");
+        int id = VarG.IDuniqueSuiveur;
+        LyokoGuide m = LyokoGuide.create("kankrelat", CRDManager.c("desert", "tour3"), 2);
+        Assert.Equal(VarG.desert.transform, m.transform.parent);
+        Assert.Equal(new Vector3(60, 5, -48), m.transform.localPosition);
+        Assert.Equal(LgTypes.Monstre, m.lgType);
+        Assert.Equal(0, m.camp);
+        Assert.Equal(new List<int> { id + 2, id + 3 }, m.IDunitésEnPlus);
+        Assert.Equal(id + 5, VarG.IDuniqueSuiveur);
+        Assert.Equal("xana_3", m.Mcarte.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(GameScene.colorParameters.LGuideColorRed, m.GetComponent<LineRenderer>().startColor);
+        LyokoGuide v = LyokoGuide.create("Overbike", CRDManager.c("desert"));
+        Assert.Equal(LgTypes.Overv, v.lgType);
+        Assert.Equal("overvehicule", v.Mpoint.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal(GameScene.colorParameters.LGuideColorYellow, LyokoGuide.create("aelita", CRDManager.c("foret", "tour1")).GetComponent<LineRenderer>().startColor);
+        Assert.False(m.rvoController.gravity);
+        EngineHost.Frames(70);
+        Assert.Equal(1f, m.Mpoint.GetComponent<SpriteRenderer>().color.a);
+        Assert.True(m.rvoController.gravity);
+        Assert.Equal(0f, m.transform.localPosition.y, 3);
+
+        m.devirtualiser();
+        Assert.DoesNotContain(m, LyokoGuide.liste);
+        EngineHost.Frames(70);
+        Assert.False(m.gameObject.activeSelf);
+        LyokoGuide f = LyokoGuide.create("frolion", CRDManager.c("banquise", "tour0"));
+        Assert.Same(m, f);
+        Assert.Equal(VarG.banquise, f.territoire);
+        Assert.True(f.gameObject.activeSelf && f.IDunitésEnPlus.Count == 0);
+        Sans();
+    }
+
+    [Fact]
+    public void LesTimersDUnGuide()
+    {
+        Jeu.Charger("GameScene", 70);
+        LyokoGuide odd = G("odd"), yumi = G("yumi");
+        // proximité : la tour 0 et les autres guides
+        Assert.True(odd.proximité_tour_entrable);
+        Assert.Equal(0, odd.id_UNIV_tourEntrable);
+        Assert.Contains(yumi, odd.GetAllLgProx(LgTypes.LyokoGuerrier));
+        // super vitesse : un tick qui a marché plus de 3 la vide de 3 ; à l'arrêt +1 par tick, la vitesse suit
+        odd.setObjectif(VarG.foret.listeEmplacements[9]);
+        float min = 100;
+        for (int i = 0; i < 15; i++) { EngineHost.Frames(1); min = Mathf.Min(min, odd.superVitesseJauge); }
+        Assert.Equal(97, min);
+        Assert.True(odd.transform.localPosition.x > -117);
+        odd.deleteObjectif();
+        odd.set_superVitesse(50);
+        Vector3 p = odd.transform.localPosition;
+        EngineHost.Frames(10);
+        Assert.Equal(p, odd.transform.localPosition);
+        Assert.Equal(60, odd.superVitesseJauge);
+        Assert.Equal(11.13f, odd.AI.speed, 3);
+        odd.transform.localPosition = new Vector3(0, 0, 150);
+        EngineHost.Frames(3);
+        Assert.False(odd.proximité_tour_entrable);
+        Assert.Equal(-99, odd.id_UNIV_tourEntrable);
+        // regain de PV seulement dans la tour, jusqu'à 100 en normal
+        yumi.PV = 40;
+        EngineHost.Frames(20);
+        Assert.Equal(40, yumi.PV);
+        yumi.entrer_tour();
+        EngineHost.Frames(60);
+        Assert.True(yumi.INtour);
+        Assert.True(yumi.PV > 40);
+        EngineHost.Frames(100);
+        Assert.Equal(100, yumi.PV);
+        VarG.difficultyLEVEL = VarG.DIFFICULTY_LEVEL.LEVEL0;
+        yumi.PV = 40;
+        EngineHost.Frames(100);
+        Assert.Equal(50, yumi.PV);
+        // chute hors du sol : dévirtualisation d'un guerrier par devirtR
+        G("ulrich").transform.localPosition = new Vector3(300, 0, 0);
+        EngineHost.Frames(5);
+        Assert.True(G("ulrich").enChute);
+        EngineHost.Frames(220);
+        Assert.Contains("ulrich", VarG.perdusliste);
+        Assert.True(ActionsAnomalie.liste[0].isVisible());
+        Assert.Equal("A warrior has been lost", MSG.dernierMessage);
+        Assert.Equal("A warrior has been lost", Jeu.Texte("LigneMessage"));
+        // un monstre qui tombe retourne au recyclage
+        LyokoGuide k = LyokoGuide.create("kankrelat", CRDManager.c("foret", "tour5"));
+        EngineHost.Frames(70);
+        k.transform.localPosition = new Vector3(0, 0, 300);
+        EngineHost.Frames(230);
+        Assert.Contains(k, LyokoGuide.listeRecyclable);
+        Sans();
+    }
 }

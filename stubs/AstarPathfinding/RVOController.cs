@@ -6,7 +6,8 @@ namespace Pathfinding.RVO;
 
 // Each Update: the ground is the highest top face (y + center.y + size.y / 2) of the enabled, non-trigger BoxColliders
 // of other active scene objects whose x/z footprint holds the agent and whose top is at or below its y + 0.01.
-// While gravity is on and not locked, the agent falls 50 units per second, down to the ground if there is one.
+// While gravity is on (locked or not: locked only stops its own steering), the agent falls 50 units per second,
+// down to the ground if there is one.
 // distanceSol is then its height above the ground (PositiveInfinity with no ground under it).
 public class RVOController : MonoBehaviour
 {
@@ -23,7 +24,7 @@ public class RVOController : MonoBehaviour
         var p = transform.position;
         bool found;
         float ground = Ground(p, out found);
-        if (gravity && !locked)
+        if (gravity)
         {
             float y = p.y - fallSpeed * Time.deltaTime;
             if (found && y < ground) y = ground;

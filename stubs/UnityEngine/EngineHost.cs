@@ -558,7 +558,8 @@ public static class EngineHost
     }
     // Stand-in types: every instance field but [NonSerialized] ones. Game types: public or
     // [SerializeField] fields, not [NonSerialized], not readonly, and not delegates, dictionaries or runtime
-    // handles (coroutines, tweens), which Unity does not serialize (the copy keeps its own initial value).
+    // handles (coroutines, tweens), nor plain classes without [Serializable], which Unity does not serialize
+    // (the copy keeps its own initial value).
     static void CopyFields(object src, object dst, Dictionary<object, object> map)
     {
         const BindingFlags f = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -572,7 +573,8 @@ public static class EngineHost
                 if (!stub && (fi.IsInitOnly || !(fi.IsPublic || fi.IsDefined(typeof(SerializeField), false))
                     || typeof(Delegate).IsAssignableFrom(ft) || typeof(IDictionary).IsAssignableFrom(ft)
                     || typeof(YieldInstruction).IsAssignableFrom(ft) || typeof(DG.Tweening.Tween).IsAssignableFrom(ft)
-                    || ft == typeof(Edelweiss.Coroutine.SafeCoroutine))) continue;
+                    || ft == typeof(Edelweiss.Coroutine.SafeCoroutine)
+                    || (ft.IsClass && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && !ft.IsArray && !ft.IsGenericType && !ft.IsSerializable))) continue;
                 fi.SetValue(dst, CopyValue(fi.GetValue(src), map));
             }
         }
