@@ -133,6 +133,9 @@ public class GameScene : MonoBehaviour
             return;
         GaugeVirtualObject.updateTimersFast();
         LyokoGuide.updateTimers();
+        // les cartes com ouvertes suivent leur guide
+        foreach (ActionsComCarte ac in ActionsComCarte.liste)
+            ac.updateTimerFromLG();
         Camps.xana.updateTimer();
     }
 

@@ -1088,7 +1088,7 @@ public class LyokoGuide : LyokoElement
         if (!tourInfo.isKo())
         {
             //pour tout type de code
-            if (code == ActionTour.passageZoomendDevirt)
+            if (code == ActionTour.passageZoomendDevirt || code == ActionTour.retrieveData)
             {
                 // Sets isRetrievingData and runs the transition if its state is not already 1.
                 isRetrievingData = true;

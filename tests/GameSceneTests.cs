@@ -144,4 +144,92 @@ public class GameSceneTests
         Assert.Contains(k, LyokoGuide.listeRecyclable);
         Sans();
     }
+
+    [Fact]
+    public void UnGuideEntreDansUneTourEnChangeEtSeBat()
+    {
+        Jeu.Charger("GameScene", 70);
+        LyokoGuide odd = G("odd");
+        ActionsComCarte.openFor("odd");
+        EngineHost.Frames(15);
+        ActionsComCarte cc = ActionsComCarte.getByID(ActionsComCarte.identifier("odd"));
+        // entrer : 1 s de déplacement, puis le menu des actions
+        odd.entrer_tour();
+        Assert.True(odd.transitionTour && !odd.INtour);
+        EngineHost.Frames(55);
+        Assert.True(odd.INtour);
+        Assert.True(cc.graph.menuSecondaire.gameObject.activeSelf && !cc.graph.menuPrincipal.gameObject.activeSelf);
+        Assert.Equal("Leave the tower", Jeu.Texte("comCarte0_secondaire0"));
+        // changer de territoire par la tour
+        odd.changer_territoire();
+        Assert.Equal(VarG.desert, odd.territoire);
+        Assert.Equal(VarG.desert.transform, odd.transform.parent);
+        odd.sortir_tour();
+        EngineHost.Frames(55);
+        Assert.False(odd.INtour);
+        Assert.True(cc.graph.menuPrincipal.gameObject.activeSelf);
+        Assert.Equal(10, odd.id_UNIV_tourEntrable);
+        // dégâts jusqu'à la dévirtualisation (devirtR pour un guerrier, le recyclage pour un monstre)
+        odd.recevoirDegats(30);
+        Assert.Equal(70, odd.PV);
+        Assert.True(cc.graph.carteanim.pertePV.activeSelf);
+        odd.recevoirDegats(80);
+        Assert.Equal(0, odd.PV);
+        Assert.True(odd.devirtR_Started && odd.verif_Devirt());
+        LyokoGuide k = LyokoGuide.create("kankrelat", CRDManager.c("desert"), 1);
+        k.PVunitésEnPlus[0] = 150;
+        k.recevoirDegats(100);
+        Assert.Equal(50, k.PVunitésEnPlus[0]);
+        Assert.Contains(k, LyokoGuide.liste);
+        k.PVunitésEnPlus[0] = 0; k.PV = 1;
+        k.recevoirDegats(5);
+        Assert.DoesNotContain(k, LyokoGuide.liste);
+        Sans();
+    }
+
+    [Fact]
+    public void LesCodesDeLaTourEtLeClicSurUnGuide()
+    {
+        Jeu.Charger("GameScene", 70);
+        LyokoGuide ulrich = G("ulrich");
+        Tour t0 = Tour.getByID(0);
+        ulrich.entrer_tour();
+        EngineHost.Frames(55);
+        // code Terre : pas dans une tour activée, sinon la matérialisation d'Aelita
+        t0.activation = "xana";
+        ulrich.agirTour(ActionTour.codeEarth);
+        Assert.Equal("unavailable:tower active", MSG.dernierMessage);
+        t0.activation = "lyoko";
+        LyokoGuide aelita = LyokoGuide.create("aelita", CRDManager.c("foret", "tour0"));
+        ulrich.agirTour(ActionTour.codeEarth);
+        Assert.True(ActionsF.matAelita.isVisible());
+        Assert.True(aelita.devirtR_Started);
+        // code Lyoko : désactive une tour de XANA
+        t0.activation = "xana";
+        ulrich.majIDtower();
+        ulrich.agirTour(ActionTour.codeLyoko);
+        Assert.Equal(string.Empty, t0.activation);
+        Assert.Equal("ulrich deactivates tower 1", MSG.dernierMessage);
+        // récupérer les données
+        ulrich.agirTour(ActionTour.retrieveData);
+        Assert.True(ulrich.isRetrievingData);
+        Assert.True(ActionsF.transition.isVisible());
+        // détruire le secteur
+        LyokoGuerrier.detruireTerritoirePossible = true;
+        ulrich.agirTour(ActionTour.destroySector);
+        EngineHost.Frames(300);
+        LyokoGuerrier.detruireTerritoirePossible = false;
+        Assert.True(VarG.foret.detruit && t0.isKo());
+        Assert.Null(G("ulrich"));
+        ulrich = LyokoGuide.create("ulrich", CRDManager.c("desert", "tour0"));
+        ulrich.id_UNIV_tourEntrable = 0;
+        ulrich.agirTour(ActionTour.codeLyoko);
+        Assert.Equal("Impossible: the tower is down", MSG.dernierMessage);
+        // cliquer un guide centre la carte dessus et ouvre sa carte com
+        ulrich.OnMouseDownRaycast();
+        Assert.Same(ulrich.transform, ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget);
+        Assert.True(ulrich.hasComCarte());
+        Assert.Equal(1, ActionsComCarte.getByID(ulrich.numero_Ca).etat);
+        Sans();
+    }
 }
