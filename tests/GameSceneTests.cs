@@ -232,4 +232,124 @@ public class GameSceneTests
         Assert.Equal(1, ActionsComCarte.getByID(ulrich.numero_Ca).etat);
         Sans();
     }
+
+    // 3. les cartes com
+    [Fact]
+    public void UneCarteComSOuvreEtSesMenusDonnentDesOrdres()
+    {
+        Jeu.Charger("GameScene", 70);
+        LyokoGuide odd = G("odd");
+        ActionsComCarte.openFor("william");
+        ActionsComCarte.openFor("ulrich");
+        ActionsComCarte.openFor("odd");
+        ActionsComCarte cc = ActionsComCarte.getByID(1);
+        Assert.Equal("odd", cc.nom);
+        Assert.Same(odd, cc.guideCible);
+        Assert.Equal(string.Empty, ActionsComCarte.getByID(2).nom);
+        Assert.Equal(1, cc.etat);
+        EngineHost.Frames(12);
+        Assert.Equal(2, cc.etat);
+        Assert.Equal("Odd", cc.graph.carteanim.nomTXT.text);
+        Assert.Equal("annexeCarteOpen", cc.graph.annexe.anim.currentState);
+        Assert.Equal("Places", Jeu.Texte("comCarte1_principal0"));
+        Assert.Null(GameObject.Find("comCarte1_principal5"));
+        Assert.Equal("deadly devirtualization", cc.graph.devirtMortelle.text);
+        Assert.Equal("PV 100", cc.graph.carteanim.PVTXT.text);
+        // lieux : le choix donne l'objectif, puis retour au menu principal
+        EngineHost.Click("comCarte1_principal0");
+        Assert.Equal("tour7", Jeu.Texte("comCarte1_secondaireD7"));
+        EngineHost.Click("comCarte1_secondaireD7");
+        Assert.Same(VarG.foret.listeEmplacements[7], odd.objectif);
+        Assert.True(cc.graph.menuPrincipal.gameObject.activeSelf);
+        EngineHost.Click("comCarte1_principal_croix");
+        Assert.Null(odd.objectif);
+        // stratégies seulement quand elles sont disponibles
+        GameScene.strategiesAvailable = true;
+        EngineHost.Frames(1);
+        Assert.Equal("Strategies", Jeu.Texte("comCarte1_principal5"));
+        GameScene.strategiesAvailable = false;
+        // guerriers : les autres guerriers du territoire
+        EngineHost.Click("comCarte1_principal1");
+        Assert.Equal("Ulrich", Jeu.Texte("comCarte1_secondaire0"));
+        Assert.Equal("Yumi", Jeu.Texte("comCarte1_secondaire1"));
+        EngineHost.Click("comCarte1_secondaire1");
+        Assert.Same(G("yumi"), odd.objectif);
+        // actions près d'une tour : entrer
+        EngineHost.Click("comCarte1_principal4");
+        Assert.Equal("Enter the tower", Jeu.Texte("comCarte1_secondaire0"));
+        odd.deleteObjectif();
+        EngineHost.Click("comCarte1_secondaire0");
+        Assert.True(odd.transitionTour);
+        EngineHost.Frames(55);
+        Assert.Equal("Retrieve data", Jeu.Texte("comCarte1_secondaire2"));
+        EngineHost.Click("comCarte1_secondaire2");
+        Assert.True(odd.isRetrievingData);
+        EngineHost.Click("comCarte1_secondaire_croix");
+        Assert.False(odd.isRetrievingData);
+        // fermer libère la carte
+        EngineHost.Click("comCarte1_fermer");
+        Assert.Equal(3, cc.etat);
+        EngineHost.Frames(12);
+        Assert.Equal(string.Empty, cc.nom);
+        Assert.Equal(-1, odd.identifier_CAudio());
+        Sans();
+    }
+
+    [Fact]
+    public void LeBlocDEtatLaJaugeEtLesActionsDUneCarteCom()
+    {
+        Jeu.Charger("GameScene", 70);
+        LyokoGuide yumi = G("yumi");
+        ActionsComCarte.openFor("yumi");
+        EngineHost.Frames(12);
+        ActionsComCarte cc = ActionsComCarte.getByID(0);
+        yumi.paralyser(true);
+        EngineHost.Frames(1);
+        Assert.True(cc.graph.bloc.activeSelf);
+        Assert.Equal("yumi is paralysed", cc.graph.blocTXT.text);
+        Assert.False(cc.graph.menuPrincipal.gameObject.activeSelf);
+        LyokoGuerrier.getByName("yumi").controleXana = true;
+        EngineHost.Frames(1);
+        Assert.Equal("yumi is under XANA's control", cc.graph.blocTXT.text);
+        LyokoGuerrier.getByName("yumi").controleXana = false;
+        yumi.paralyser(false);
+        EngineHost.Frames(1);
+        Assert.False(cc.graph.bloc.activeSelf);
+        Assert.True(cc.graph.menuPrincipal.gameObject.activeSelf);
+        // la jauge de vitesse
+        yumi.set_superVitesse(40);
+        cc.updateTimerFromLG();
+        Assert.Equal("40", cc.graph.carteanim.timerTxt.text);
+        Assert.Equal(0.4f, cc.graph.carteanim.timerJauge.fillAmount, 3);
+        // Aelita : la dévirtualisation mortelle en rouge
+        SavedPreferences.aelitaOnLyoko.currentValue = 1;
+        SavedPreferences.chargeInGameScene();
+        LyokoGuide.create("aelita", CRDManager.c("foret", "tour2"));
+        ActionsComCarte.openFor("aelita");
+        ActionsComCarte ca = ActionsComCarte.getByID(1);
+        Assert.Equal("deadly devirtualization!", ca.graph.devirtMortelle.text);
+        Assert.Equal(Color.red, ca.graph.devirtMortelle.color);
+        // infos d'attaque, actions 0, 2, 3
+        cc.afficherBlocInfo(1);
+        Assert.Equal("Double fan: two targets", cc.graph.infoAttaques.text);
+        cc.effacerBlocInfo();
+        Assert.False(cc.graph.infoAttaques.gameObject.activeSelf);
+        cc.action0();
+        Assert.Equal("comGaugeAnm", cc.graph.comGauges.currentState);
+        cc.action2();
+        Assert.True(yumi.transitionTour);
+        EngineHost.Frames(55);
+        Assert.True(yumi.INtour);
+        Assert.True(cc.graph.menuSecondaire.gameObject.activeSelf);
+        cc.action2();
+        EngineHost.Frames(55);
+        Assert.False(yumi.INtour);
+        cc.btnaction3set(true);
+        cc.action3();
+        Assert.True(cc.btnaction3ONOFF);
+        ActionsComCarte.organiserFenetres(1, true);
+        Assert.Equal(1, ActionsComCarte.mainFenetre);
+        Assert.Equal("Cards gathered", Jeu.Texte("LigneMessage"));
+        Sans();
+    }
 }
