@@ -53,6 +53,7 @@ public class GameScene : MonoBehaviour
         VarG.scFrance.seuilDegats = 0;
         GaugeVirtualObject.liste.Clear();
         OptimizationManager.lastQualityLevel = -99;
+        diffVirtAvailable = true;
         ActionsAnomalie.activation = true;
         VarG.modePause = false;
         menuPause.SetActive(false);
@@ -123,6 +124,8 @@ public class GameScene : MonoBehaviour
                 LyokoGuide.create(LG.nom, CRDManager.c("foret", "tour0"));
             }
         }
+        // la carte virtuelle commence sur la forêt, où arrivent les héros
+        ActionsF.carteVirtuelle.locstart(CRDManager.c("foret"), false);
         LyokoGuide.verifContinuelleON = true;
     }
 

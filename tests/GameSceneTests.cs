@@ -34,6 +34,7 @@ public class GameSceneTests
         EngineHost.Click("UpperButton_carteVirtuelle");
         EngineHost.Frames(15);
         Assert.Contains("window: carteVirtuelle", Scenes.Screen());
+        Assert.Contains("territoire: sector foret : Odd Ulrich Yumi", Scenes.Screen());
         Sans();
 
         // une nouvelle partie repart de registres vides ; Aelita avec aelitaOnLyoko
@@ -350,6 +351,209 @@ public class GameSceneTests
         ActionsComCarte.organiserFenetres(1, true);
         Assert.Equal(1, ActionsComCarte.mainFenetre);
         Assert.Equal("Cards gathered", Jeu.Texte("LigneMessage"));
+        Sans();
+    }
+
+    // 4. les cartes de scan et de dévirtualisation
+    [Fact]
+    public void LesCartesDeScanEtDeDevirtualisation()
+    {
+        Jeu.Charger("GameScene", 70);
+        for (int i = 0; i < 4; i++) Assert.Equal(i, ActionsCarteScann.listeScan[i].numero);
+        Assert.Equal(4, ActionsCarteScann.listeDevirt[4].numero);
+        Assert.True(ActionsCarteScann.listeScan[0].isTransitionCard && !ActionsCarteScann.listeScan[1].isTransitionCard);
+        Assert.Same(ActionsF.transition.fGameObject.transform, ActionsCarteScann.listeScan[0].fGameObject.transform.parent);
+        // une carte libre montre le guerrier une fois ouverte
+        ActionsCarteScann.openDevirtFor(LyokoGuerrier.getByName("odd"));
+        ActionsCarteScann.openDevirtFor(LyokoGuerrier.getByName("yumi"));
+        ActionsCarteScann d0 = ActionsCarteScann.listeDevirt[0], d1 = ActionsCarteScann.listeDevirt[1];
+        Assert.Equal(1, d0.etat);
+        Assert.Equal("devirt rapide : yumi", MSG.dernierMessage);
+        EngineHost.Frames(12);
+        Assert.Equal("carteGraphVirt_devirt", d0.graph.anim.currentState);
+        Assert.Equal("sbCharge_devirt", d0.graph.sbCharge.currentState);
+        Assert.Equal("Odd", d0.graph.CarteChoixBase.nomTXT.text);
+        Assert.Same(LyokoGuerrier.getByName("yumi"), d1.LGselect);
+        Assert.Same(ActionsF.barreBasse.transform, d0.graph.sbbarre.transform.parent);
+        d0.fermer();
+        EngineHost.Frames(12);
+        Assert.Null(d0.LGselect);
+        Assert.Equal(string.Empty, d0.graph.CarteChoixBase.nomTXT.text);
+        // le bouton du scanner
+        ActionsCarteScann s1 = ActionsCarteScann.listeScan[1];
+        s1.scanner();
+        Assert.Null(s1.graph.anim.currentState);
+        s1.charger(LyokoGuerrier.getByName("ulrich"));
+        s1.scanner();
+        Assert.Equal("carteGraphVirt_virt", s1.graph.anim.currentState);
+        // shutdown : hors de la liste, carte com fermée, combat fini
+        LyokoGuide ulrich = G("ulrich");
+        ActionsComCarte.openFor("ulrich");
+        ulrich.en_combatEnAttente = true;
+        ActionsCarteScann.shutdownLG_forDevirt(ulrich);
+        Assert.DoesNotContain("ulrich", VarG.virtliste);
+        Assert.Equal(3, ActionsComCarte.getByID(0).etat);
+        Assert.False(ulrich.en_combatEnAttente);
+        ActionsCarteScann.razListe();
+        Assert.Empty(ActionsCarteScann.listeScan);
+        Sans();
+    }
+
+    // 5. les anomalies
+    [Fact]
+    public void LesAnomaliesSOuvrentLUneApresLAutre()
+    {
+        Jeu.Charger("GameScene");
+        ActionsAnomalie.executionMultiple("noEnergyToRecup");
+        ActionsAnomalie a0 = ActionsAnomalie.liste[0];
+        Assert.Equal(1, a0.etat);
+        Assert.Equal("No energy to recover", Jeu.Texte("LigneMessage"));
+        EngineHost.Frames(12);
+        Assert.Equal("#1", a0.graph.titreTXT.text);
+        EngineHost.Frames(50);
+        Assert.Equal("00:01", a0.graph.timerTXT.text);
+        ActionsAnomalie.executionMultiple("erreurSectorVirt");
+        Assert.Equal("virtualization coordinate error: sector unavailable", MSG.dernierMessage);
+        ActionsAnomalie.executionMultiple();
+        Assert.True(ActionsAnomalie.liste[2].isVisible());
+        // toutes ouvertes : le rapport est perdu
+        ActionsAnomalie.executionMultiple("noEnergyToRecup");
+        Assert.Equal("virtualization coordinate error: sector unavailable", MSG.dernierMessage);
+        a0.fermer();
+        EngineHost.Frames(12);
+        Assert.False(a0.graph.timerActif);
+        Assert.Equal("00:00", a0.graph.timerTXT.text);
+        Sans();
+    }
+
+    // 6. code XANA, spectre, transporteur et combat
+    [Fact]
+    public void LesFenetresDuSpectreDuCodeXanaDuTransporteurEtDuCombat()
+    {
+        Jeu.Charger("GameScene");
+        Tour t = Tour.getByID(3);
+        t.activation = "xana";
+        t.creer_renforcer_Spectre();
+        t.creer_renforcer_Spectre();
+        ActionsXanaTerrestre sp = SpectreDeTour.fenetre;
+        Assert.Equal(1, sp.etat);
+        Assert.Equal("XANA - tower 4\nSpecter state : active\nSpecter power : 2\nDamage threshold : 3", sp.graph.TXT.text);
+        Assert.Equal(0.03f, sp.graph.sbcharge.fillAmount, 3);
+        sp.annuler();
+        Assert.Equal("xana_spectreAnmEnd", sp.graph.anim.currentState);
+        t.desactiver("lyoko");
+        Assert.Equal(3, sp.etat);
+        // code XANA : l'animation, le son, puis l'initiative
+        ActionsF.xanaCode.ouvrir();
+        Assert.Equal("xanaCodeAnm", ActionsF.xanaCode.graph.anm.currentState);
+        EngineHost.Frames(12);
+        Assert.Contains("[sound] sonXanaCode", EngineHost.log);
+        Camps.xana.TInitiative.Stop();
+        ActionsF.xanaCode.fermer();
+        EngineHost.Frames(12);
+        Assert.True(Camps.xana.TInitiative.IsRunning());
+        GameScene.transporteur.ouvrir();
+        GameScene.transporteur.majAffichageTerritoires();
+        EngineHost.Frames(12);
+        Assert.Equal(2, GameScene.transporteur.etat);
+        ActionsCombat c = ActionsCombat.liste[0];
+        c.ouvrir();
+        c.fermer();
+        Assert.Equal(3, c.etat);
+        EngineHost.Frames(12);
+        Assert.False(c.fGameObject.activeSelf);
+        Sans();
+    }
+
+    // 7. les missions
+    [Fact]
+    public void UneMissionSInitialiseEtSaDerniereEtapeGagne()
+    {
+        Jeu.Charger("GameScene");
+        MissionGestion.initMission();
+        MissionGestion.definir(5);
+        MissionGestion.additionalInit();
+        Assert.Equal(1, ActionsF.journalJeremie.etat);
+        Assert.False(VarG.william.missionDisponible || GameScene.diffVirtAvailable || ActionsF.reboot.dispo);
+        Assert.Equal(0, VarG.william.costume);
+        MissionGestion.definir(12);
+        MissionGestion.additionalInit();
+        Assert.Equal(1, LyokoGuerrier.getByName("odd").costume);
+        MissionGestion.addCondition("c1", "Go to tower 2", "in the forest", 0, new List<string>());
+        Assert.Equal("Go to tower 2", ActionsF.journalJeremie.conditionTexte.text);
+        MissionGestion.etapesTotal = 2;
+        MissionGestion.initEtape();
+        Assert.True(ActionsF.journalJeremie.planche.activeSelf);
+        MissionGestion.conditionsTotal = 2;
+        MissionGestion.conditionSuivante();
+        MissionGestion.conditionSuivante();
+        Assert.Equal(2, MissionGestion.conditionActuelle);
+        Assert.Contains(">mission>transition", EngineHost.debugLog);
+        MissionGestion.etapeSuivante();
+        MissionGestion.etapeSuivante();
+        MissionGestion.initEtape();
+        EngineHost.Frames(3);
+        Assert.Equal("ResultsScene", Application.loadedLevelName);
+        Sans();
+    }
+
+    // 8. les composants de la scène
+    [Fact]
+    public void LesComposantsDeLaScene()
+    {
+        Jeu.Charger("GameScene", 70);
+        GaugeVirtualObject gvo = GameObject.Find("GaugeVirtualObject").GetComponent<GaugeVirtualObject>();
+        gvo.UpdateJaugesValue(3);
+        EngineHost.Frames(5);
+        Assert.Equal("3%", gvo.pourcentage.text);
+        Assert.Equal("sps_gaugeL_2", gvo.gauges.sprite.name);
+        gvo.raz();
+        Assert.Equal("0%", gvo.pourcentage.text);
+        Tour t = Tour.getByID(15);
+        Assert.Equal("06", t.miniCarte.TXTNum.text);
+        Assert.Equal("tower", t.miniCarte.TXTWord.text);
+        t.energieProfile.recevoir(Camps.xana.energieMANAGER, DepensesEnergetiques.tour.maintien);
+        Assert.Equal("red", t.miniCarte.GetComponent<SpriteRenderer>().sprite.name);
+        t.mettreKo();
+        Assert.Equal("grey", t.miniCarte.GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("Virtual map", Jeu.Texte("UpperButton_carteVirtuelle"));
+        LyokoGuide odd = G("odd");
+        ActionsF.carteVirtuelle.ouvrir();
+        ActionsF.carteVirtuelle.centrer(odd);
+        EngineHost.Frames(2);
+        Assert.Equal("-0120", GameObject.Find("crdX").GetComponent<Text>().text);
+        ObjectiveLine ol = GameScene.Instance.objectiveLine;
+        ol.SetTarget(odd, null, true);
+        odd.setObjectif(Tour.getByID(3));
+        EngineHost.Frames(1);
+        Assert.True(ol.lr.enabled);
+        Assert.Equal(Tour.getByID(3).transform.position + new Vector3(0, 5, 0), ol.lr.GetPosition(1));
+        odd.deleteObjectif();
+        EngineHost.Frames(1);
+        Assert.False(ol.lr.enabled);
+        TargetFX fx = GameScene.Instance.targetFX;
+        fx.FX_at(odd);
+        Assert.Same(odd.transform, fx.transform.parent);
+        fx.endAnim();
+        Assert.Equal("FXblipLife", fx.MainAnim.currentState);
+        VarG.desert.detruit = true;
+        GameScene.Instance.lyoko3D.maj();
+        Assert.False(GameScene.Instance.lyoko3D.desert.activeSelf);
+        // qualité : textures, effets, images et matériaux des guides
+        OptimizationManager om = GameObject.Find("OptimizationManager").GetComponent<OptimizationManager>();
+        Assert.True(om.colorCorrection.enabled);
+        QualitySettings.SetQualityLevel(0);
+        EngineHost.Frames(1);
+        Assert.Same(om.rTex_vmapSD, ActionsF.carteVirtuelle.graph.rawImageVmap.texture);
+        Assert.False(om.colorCorrection.enabled);
+        Assert.Same(GameScene.defaultSpriteMaterial, odd.Mcarte.GetComponent<SpriteRenderer>().sharedMaterial);
+        new GestionnaireProcedures().msg_pas_init_sansNom();
+        Assert.Equal("procedure unavailable", MSG.dernierMessage);
+        GestionnaireVirtData vd = new GestionnaireVirtData();
+        vd.SetAll(VarG.foret, 3, 4, t);
+        Assert.True(vd.isComplete());
+        vd.raz();
+        Assert.False(vd.isComplete());
         Sans();
     }
 }
