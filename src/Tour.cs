@@ -25,9 +25,6 @@ public class Tour : LyokoElement
     /// </summary>
     public Vector3 devant = new Vector3(0, 0, -8);
     public SpectreDeTour spectre;
-    /// <summary>
-    /// sa mini carte sur la carte virtuelle (inspecteur), suit qui tient la tour
-    /// </summary>
     public MiniCarteTour miniCarte;
 
     void Awake()
@@ -38,17 +35,7 @@ public class Tour : LyokoElement
         liste.Add(this);
     }
 
-    void Start()
-    {
-        if (miniCarte) miniCarte.SetTour(this);
-    }
-
     void OnDestroy() { liste.Remove(this); }
-
-    public void majMiniCarte()
-    {
-        if (miniCarte) miniCarte.updateArt();
-    }
 
     public static Tour getByID(int ID_universel)
     {
@@ -105,8 +92,8 @@ public class Tour : LyokoElement
     {
         Debug.Log("tour " + ID_universel + " (" + activation + ") desactivee par " + par);
         activation = string.Empty;
-        energieProfile.rendreEnergie(false);
         majMiniCarte();
+        energieProfile.rendreEnergie(false);
         if (spectre != null)
         {
             spectre = null;
@@ -122,6 +109,14 @@ public class Tour : LyokoElement
         if (activation != string.Empty) desactiver("destruction");
         ko = true;
         majMiniCarte();
+    }
+
+    /// <summary>
+    /// The mini card follows who holds the tower.
+    /// </summary>
+    public void majMiniCarte()
+    {
+        if (miniCarte && miniCarte.linkedPoint) miniCarte.updateArt();
     }
 
     /// <summary>

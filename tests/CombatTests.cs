@@ -51,7 +51,7 @@ public class CombatTests
         EngineHost.Frames(30);
         ActionsComCarte cc = ActionsComCarte.getByID(odd.identifier_CAudio());
         Assert.True(cc.CombatMode);
-        Assert.Equal(string.Empty, cc.graph.blocTXT.text);
+        Assert.Equal("odd is waiting for the fight", cc.graph.blocTXT.text); // rafraîchi chaque frame par GameScene
         LyokoGuide k = Creer("kankrelat", "tour1", 2);
         LyokoGuide rameute = Creer("kankrelat", "tour2");
         gc.demarrerCombat(null);

@@ -574,7 +574,7 @@ public static class EngineHost
                     || typeof(Delegate).IsAssignableFrom(ft) || typeof(IDictionary).IsAssignableFrom(ft)
                     || typeof(YieldInstruction).IsAssignableFrom(ft) || typeof(DG.Tweening.Tween).IsAssignableFrom(ft)
                     || ft == typeof(Edelweiss.Coroutine.SafeCoroutine)
-                    || (ft.IsClass && !ft.IsSerializable && !ft.IsArray && !typeof(Object).IsAssignableFrom(ft)))) continue;
+                    || (ft.IsClass && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && !ft.IsArray && !ft.IsGenericType && !ft.IsSerializable))) continue;
                 fi.SetValue(dst, CopyValue(fi.GetValue(src), map));
             }
         }
