@@ -335,9 +335,9 @@ public class GameSceneTests
         Assert.Equal("Double fan: two targets", cc.graph.infoAttaques.text);
         cc.effacerBlocInfo();
         Assert.False(cc.graph.infoAttaques.gameObject.activeSelf);
-        cc.action0();
+        EngineHost.Click(cc.nomFenetre + "_action0");
         Assert.Equal("comGaugeAnm", cc.graph.comGauges.currentState);
-        cc.action2();
+        EngineHost.Click(cc.nomFenetre + "_action2");
         Assert.True(yumi.transitionTour);
         EngineHost.Frames(55);
         Assert.True(yumi.INtour);
@@ -346,7 +346,7 @@ public class GameSceneTests
         EngineHost.Frames(55);
         Assert.False(yumi.INtour);
         cc.btnaction3set(true);
-        cc.action3();
+        EngineHost.Click(cc.nomFenetre + "_action3");
         Assert.True(cc.btnaction3ONOFF);
         ActionsComCarte.organiserFenetres(1, true);
         Assert.Equal(1, ActionsComCarte.mainFenetre);
@@ -381,10 +381,12 @@ public class GameSceneTests
         Assert.Equal(string.Empty, d0.graph.CarteChoixBase.nomTXT.text);
         // le bouton du scanner
         ActionsCarteScann s1 = ActionsCarteScann.listeScan[1];
-        s1.scanner();
-        Assert.Null(s1.graph.anim.currentState);
+        s1.ouvrir();
+        EngineHost.Frames(12);
+        EngineHost.Click("carteScan1_scanner");
+        Assert.NotEqual("carteGraphVirt_virt", s1.graph.anim.currentState); // sans guerrier choisi, rien
         s1.charger(LyokoGuerrier.getByName("ulrich"));
-        s1.scanner();
+        EngineHost.Click("carteScan1_scanner");
         Assert.Equal("carteGraphVirt_virt", s1.graph.anim.currentState);
         // shutdown : hors de la liste, carte com fermée, combat fini
         LyokoGuide ulrich = G("ulrich");
