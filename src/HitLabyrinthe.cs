@@ -10,7 +10,6 @@ public class HitLabyrinthe : MonoBehaviour
 
     void Awake()
     {
-        liste.RemoveAll(h => !h);//murs d'une scene precedente
         liste.Add(this);
     }
 

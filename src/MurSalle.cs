@@ -10,7 +10,6 @@ public class MurSalle : MonoBehaviour
 
     void Awake()
     {
-        liste.RemoveAll(m => !m);//murs d'une scene precedente
         liste.Add(this);
     }
 

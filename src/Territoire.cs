@@ -25,7 +25,6 @@ public class Territoire : MonoBehaviour
     void Awake()
     {
         if (graph == null) graph = gameObject;
-        liste.RemoveAll(t => !t);//territoires d'une scene precedente
         liste.Add(this);
     }
 

@@ -31,7 +31,6 @@ public class Tour : LyokoElement
     {
         elementType = ElementTypes.Tour;
         energieProfile = new EnergieProfile(this);
-        liste.RemoveAll(t => !t);//tours d'une scene precedente
         liste.Add(this);
     }
 

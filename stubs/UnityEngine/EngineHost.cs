@@ -172,8 +172,8 @@ public static class EngineHost
     // data (raycast target, pointerPress, pointerEnter, rawPointerPress = the object) becomes the last pointer
     // data (id -1) of every active PointerInputModule until the end of the next frame; OnPointerDown, OnPointerUp
     // and OnPointerClick go to the enabled handlers of the object, or of its nearest parent that has some (as
-    // Unity bubbles them); a Button invokes onClick from its OnPointerClick. With a Collider, OnMouseDown,
-    // OnMouseUp and OnMouseUpAsButton are sent too. GetMouseButtonDown(0) is true during the next frame.
+    // Unity bubbles them); a Button invokes onClick from its OnPointerClick. With a Collider, OnMouseDown and
+    // OnMouseUpAsButton are sent too. GetMouseButtonDown(0) is true during the next frame.
     public static bool Click(string objectName)
     {
         var go = GameObject.Find(objectName);
