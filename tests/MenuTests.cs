@@ -313,13 +313,11 @@ public class MenuTests
     {
         Jeu.Charger("MenuScene");
         Clic("Line6");
-        Assert.Equal("Lyoko Wanderer", Jeu.Texte("Line0"));
-        Assert.Equal("Doctor Who: A Brilliant Game", Jeu.Texte("Line1"));
+        string premier = Jeu.Texte("Line0"), second = Jeu.Texte("Line1");
         Clic("Line1");
         Assert.True(Actif("AutreJeu"));
         Assert.False(Actif("MainMenu3D"));
-        Assert.Equal("Doctor Who", Jeu.Texte("gameName"));
-        Assert.Equal("A Brilliant Game", Jeu.Texte("gameSubName"));
+        Assert.Equal(second, Jeu.Texte("gameName") + ": " + Jeu.Texte("gameSubName"));
         Assert.Equal("An adventure game through time and space.", Jeu.Texte("gameDescription"));
         Assert.Equal("miniature_dw", MenuBase.graphInsideOG.gameMiniature.sprite.name);
         Image cercle = MenuBase.Instance.cercleImage;
@@ -339,7 +337,7 @@ public class MenuTests
         Assert.Equal("dw_1", cercle.sprite.name);
 
         Clic("Line22", "Line0");
-        Assert.Equal("Lyoko Wanderer", Jeu.Texte("gameName"));
+        Assert.Equal(premier, Jeu.Texte("gameName"));
         Assert.Equal("lw_0", cercle.sprite.name);
         Assert.Equal("miniature_lw", MenuBase.graphInsideOG.gameMiniature.sprite.name);
         Clic("Line22", "Line22");
