@@ -344,12 +344,16 @@ public static class Scenes
         }
         Images(lignes);
         foreach (ActionsF f in ActionsF.liste)
-            if (f.isVisible()) lignes.Add("window: " + f.nomFenetre + (f.etat == 1 ? " (opening)" : string.Empty));
+            if (f.isVisible() && f.fGameObject) lignes.Add("window: " + f.nomFenetre + (f.etat == 1 ? " (opening)" : string.Empty));
         foreach (LyokoGuide lg in LyokoGuide.liste)
             if (lg && lg.gameObject.activeSelf)
                 lignes.Add("guide: " + lg.nom + " camp " + lg.camp + " in " + lg.territoire.Nom + " at " + lg.transform.localPosition + " PV " + lg.PV);
         foreach (Tour t in Tour.getListeToursActives())
             lignes.Add("tower " + t.ID_universel + " (" + Territoire.getByID(t.type_secteur).Nom + " " + t.miniCarte.TXTNum.text + ") held by " + t.activation + ", mini card " + t.miniCarte.GetComponent<SpriteRenderer>().sprite.name);
+        foreach (ObjectiveLine ol in Object.FindObjectsOfType<ObjectiveLine>())
+            if (ol.lr.enabled) lignes.Add("objective line: " + ol.lr.GetPosition(0) + " to " + ol.lr.GetPosition(1));
+        foreach (TargetFX fx in Object.FindObjectsOfType<TargetFX>())
+            if (fx.targetType) lignes.Add("target: " + fx.targetType.name);
         foreach (RayTestMarker r in Object.FindObjectsOfType<RayTestMarker>())
             lignes.Add("marker: " + r.name + " " + r.GetComponent<MeshRenderer>().material.color);
         foreach (string g in EngineHost.guiLabels) lignes.Add("[gui] " + g);

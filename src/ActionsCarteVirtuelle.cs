@@ -25,11 +25,14 @@ public class ActionsCarteVirtuelle : ActionsF
     }
 
     /// <summary>
-    /// La caméra suit le guide ; la carte montre son territoire.
+    /// La caméra suit le guide ; la carte montre son territoire, la cible est sur lui et la ligne
+    /// va à son objectif.
     /// </summary>
     public void centrer(LyokoGuide lg)
     {
         camStrategicRTS.FollowTarget = lg.transform;
+        GameScene.Instance.targetFX.FX_at(lg);
+        GameScene.Instance.objectiveLine.SetTarget(lg, null, true);
         territoireAffiche = lg.territoire;
         majAff_lyokoG();
     }
@@ -37,6 +40,7 @@ public class ActionsCarteVirtuelle : ActionsF
     public void stopCentrage()
     {
         camStrategicRTS.FollowTarget = null;
+        GameScene.Instance.objectiveLine.SetNull();
     }
 
     public void stopCentrageFor(GameObject go)

@@ -148,6 +148,7 @@ public class GameScene : MonoBehaviour
     public void enablePause()
     {
         VarG.modePause = true;
+        Time.timeScale = 0f; // plus rien ne bouge, guides compris
         menuPause.SetActive(true);
         MenuBase.initialisation(MenuBaseModes.pause);
     }
@@ -155,6 +156,7 @@ public class GameScene : MonoBehaviour
     public static void disablePause()
     {
         VarG.modePause = false;
+        Time.timeScale = 1f;
         Instance.menuPause.SetActive(false);
     }
 
@@ -176,6 +178,7 @@ public class GameScene : MonoBehaviour
         if (message != string.Empty)
             MSG.aff2(message);
         VarG.modePause = false;
+        Time.timeScale = 1f;
         LyokoGuide.verifContinuelleON = false;
         Application.LoadLevelAsync("ResultsScene");
     }

@@ -1085,6 +1085,7 @@ public class LyokoGuide : LyokoElement
     public void agirTour(ActionTour code)//actions à effectuer quand le LG est sur la tour avec un code d'action
     {
         Tour tourInfo = Tour.getByID(id_UNIV_tourEntrable);
+        majIDtower();
         if (!tourInfo.isKo())
         {
             //pour tout type de code

@@ -556,10 +556,11 @@ public class Xana : Camps
         if (!isMonstres_DispoFor(Territoire.getByID(Tour.getByID(numTour).type_secteur), "defendreTour"))
         {
             debugXana("!!!!!!!!!!!!!!défendreTour - aucun monstre dispo pour défendre de la tour, on en créer de nouveaux");
-            // Counts down a cooldown of two waits between attempts. No monster is created in this
-            // branch.
+            // Counts down a cooldown of two waits between attempts; new defenders are created
+            // when it allows.
             if (turnsTowait <= 0)
             {
+                creerMonstres(numTour, 0, 1, 0, "defendre");
                 turnsTowait = 2;
             }
             else

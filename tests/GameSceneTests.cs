@@ -35,6 +35,9 @@ public class GameSceneTests
         EngineHost.Frames(15);
         Assert.Contains("window: carteVirtuelle", Scenes.Screen());
         Assert.Contains("territoire: sector foret : Odd Ulrich Yumi", Scenes.Screen());
+        EngineHost.LoadScene("MenuScene");
+        EngineHost.Frames(2);
+        Assert.DoesNotContain(Scenes.Screen(), l => l.StartsWith("window:"));
         Sans();
 
         // une nouvelle partie repart de registres vides ; Aelita avec aelitaOnLyoko
@@ -207,7 +210,6 @@ public class GameSceneTests
         Assert.True(aelita.devirtR_Started);
         // code Lyoko : désactive une tour de XANA
         t0.activation = "xana";
-        ulrich.majIDtower();
         ulrich.agirTour(ActionTour.codeLyoko);
         Assert.Equal(string.Empty, t0.activation);
         Assert.Equal("ulrich deactivates tower 1", MSG.dernierMessage);
@@ -524,17 +526,20 @@ public class GameSceneTests
         ActionsF.carteVirtuelle.centrer(odd);
         EngineHost.Frames(2);
         Assert.Equal("-0120", GameObject.Find("crdX").GetComponent<Text>().text);
+        // la cible est sur le guide centré, la ligne va à son objectif jusqu'à la fin du centrage
         ObjectiveLine ol = GameScene.Instance.objectiveLine;
-        ol.SetTarget(odd, null, true);
         odd.setObjectif(Tour.getByID(3));
         EngineHost.Frames(1);
         Assert.True(ol.lr.enabled);
+        Assert.Contains(Scenes.Screen(), l => l.StartsWith("objective line: "));
+        Assert.Contains("target: lyokoGuide_odd", Scenes.Screen());
         Assert.Equal(Tour.getByID(3).transform.position + new Vector3(0, 5, 0), ol.lr.GetPosition(1));
         odd.deleteObjectif();
         EngineHost.Frames(1);
         Assert.False(ol.lr.enabled);
+        ActionsF.carteVirtuelle.stopCentrage();
+        Assert.False(ol.gameObject.activeSelf);
         TargetFX fx = GameScene.Instance.targetFX;
-        fx.FX_at(odd);
         Assert.Same(odd.transform, fx.transform.parent);
         fx.endAnim();
         Assert.Equal("FXblipLife", fx.MainAnim.currentState);

@@ -429,7 +429,12 @@ public class MenuTests
     {
         Jeu.Charger("GameScene");
         Assert.False(Actif("MenuPause"));
+        LyokoGuide odd = LyokoGuide.getByName("odd");
+        odd.setObjectif(Tour.getByID(9));
         Clic("BoutonPause");
+        Vector3 arret = odd.transform.position;
+        EngineHost.Frames(50);
+        Assert.Equal(arret, odd.transform.position);
         Assert.True(VarG.modePause);
         Assert.True(MenuBase.isPAUSEMENU);
         Assert.Equal(MenuBaseModes.pause, MenuBase.currentMenuMode);
@@ -445,11 +450,21 @@ public class MenuTests
         Clic("Line22");
         Assert.False(VarG.modePause);
         Assert.False(Actif("MenuPause"));
+        Assert.NotEqual(arret, odd.transform.position);
         Assert.Equal(2, VarG.difficultyLEVEL);
 
         Clic("BoutonPause", "Line1");
         EngineHost.Frames(2);
         Assert.Equal("ResultsScene", Application.loadedLevelName);
+        // la partie suivante n'est plus en pause
+        EngineHost.Frames(30);
+        Clic("recommencer");
+        EngineHost.Frames(30);
+        odd = LyokoGuide.getByName("odd");
+        odd.setObjectif(Tour.getByID(9));
+        arret = odd.transform.position;
+        EngineHost.Frames(2);
+        Assert.NotEqual(arret, odd.transform.position);
         Assert.Empty(EngineHost.exceptions);
     }
 

@@ -63,6 +63,17 @@ public class XanaTests
         Assert.Equal((t.ID_de_secteur + 1).ToString("00"), t.miniCarte.TXTNum.text);
         Assert.Equal(0, ActionsF.xanaCode.etat);
         Assert.Contains("[sound] sonXanaCode", EngineHost.log);
+        // XANA crée un défenseur ; la carte com d'un guerrier virtualisé sur son territoire le liste
+        LyokoGuide m = LyokoGuide.liste.Find(lg => lg.camp == 0);
+        Assert.True(m.defendreTour && m.defendreTourIDuniv == t.ID_universel);
+        LyokoGuide william = LyokoGuide.create("william", CRDManager.c(m.territoire.Nom, "tour1"));
+        ActionsComCarte.openFor("william");
+        EngineHost.Frames(12);
+        string carte = "comCarte" + ActionsComCarte.identifier("william");
+        EngineHost.Click(carte + "_principal2");
+        Assert.Equal(m.nomTraduit, Jeu.Texte(carte + "_secondaire0"));
+        EngineHost.Click(carte + "_secondaire0");
+        Assert.Same(m, william.objectif);
         Assert.Empty(EngineHost.exceptions);
     }
 
@@ -326,13 +337,6 @@ public class XanaTests
     {
         Partie();
         X.TInitiative.Stop();
-        // sans monstre pour défendre : le délai compte 2, 1, 0 puis repart à 2
-        X.defendreTour(35);
-        Assert.Equal(2, X.turnsTowait);
-        X.defendreTour(35); X.defendreTour(35);
-        Assert.Equal(0, X.turnsTowait);
-        X.defendreTour(35);
-        Assert.Equal(2, X.turnsTowait);
         LyokoGuide d1 = Monstre("kankrelat", 35);
         X.initMonstre(d1, "defendre", 35);
         LyokoGuide m2 = Monstre("block", 36), m3 = Monstre("krabe", 37), m4 = Monstre("frolion", 38);
@@ -347,6 +351,17 @@ public class XanaTests
         Assert.Equal(d1, m3.objectif);
         Assert.NotEqual(d1, m2.objectif);
         Assert.NotEqual(d1, m4.objectif);
+        // sans monstre pour défendre la tour du désert : XANA en crée un, puis le délai compte 2, 1, 0
+        int n = LyokoGuide.liste.Count;
+        X.defendreTour(15);
+        Assert.True(LyokoGuide.liste[n].defendreTour && LyokoGuide.liste[n].defendreTourIDuniv == 15);
+        Assert.Equal(2, X.turnsTowait);
+        X.defendreTour(15); X.defendreTour(15);
+        Assert.Equal(0, X.turnsTowait);
+        Assert.Equal(n + 1, LyokoGuide.liste.Count);
+        X.defendreTour(15);
+        Assert.Equal(n + 2, LyokoGuide.liste.Count);
+        Assert.Equal(2, X.turnsTowait);
         Assert.Empty(EngineHost.exceptions);
     }
 
