@@ -662,7 +662,7 @@ public class ActionsComCarte : ActionsF
 
     public void AnimperteAP()
     {
-        graph.carteanim.regainAP.SetActive(true);
+        graph.carteanim.perteAP.SetActive(true);
     }
 
     static public int identifier(string a)

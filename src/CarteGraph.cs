@@ -19,6 +19,7 @@ public class CarteGraph : MonoBehaviour
     public GameObject pertePV;
     public GameObject regainPV;
     public GameObject regainAP;
+    public GameObject perteAP;
 
     public void setLGref(LyokoGuerrier lg)
     {
@@ -43,7 +44,7 @@ public class CarteGraph : MonoBehaviour
         LGref = null;
         nomTXT.text = PVTXT.text = APTXT.text = DEFTXT.text = string.Empty;
         MAJ_modificateur(1);
-        foreach (GameObject g in new GameObject[] { pertePV, regainPV, regainAP })
+        foreach (GameObject g in new GameObject[] { pertePV, regainPV, regainAP, perteAP })
             if (g != null)
                 g.SetActive(false);
     }

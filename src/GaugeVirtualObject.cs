@@ -33,12 +33,13 @@ public class GaugeVirtualObject: MonoBehaviour
     void Start()
     {
 
-        // Instances are added here and never removed, so the list keeps every gauge that has
-        // started.
+        // Instances are added here and removed when destroyed, so the list keeps the live gauges.
         liste.Add(this);
 
 
     }
+
+    void OnDestroy() { liste.Remove(this); }
 
     public static void initialisation()
     {

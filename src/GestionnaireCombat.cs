@@ -58,6 +58,8 @@ public class GestionnaireCombat
     /// </summary>
     private MainTimer T_tourDeJeu = new MainTimer(200);
     int nbTour = 0;
+    // Turns passed in a row because the chosen guide could not act.
+    int nbTentatives = 0;
     /// <summary>
     /// Counts down once per timer increment; the turn resolves when it reaches zero.
     /// </summary>
@@ -136,9 +138,8 @@ public class GestionnaireCombat
         positionsOvervehiculesY.AddMany(178, 305, 427, 178, 305, 427);
         positionsY.Clear();
         positionsY.AddMany(125, 245, 365, 485, 125, 245, 365, 485);
-        // Added on every call, so starting twice puts this manager in the list twice and its timer
-        // advances twice per tick.
-        liste.Add(this);
+        // Added once, so a second combat does not make its timer advance twice per tick.
+        if (!liste.Contains(this)) liste.Add(this);
         combatEnCours = true;
         attenteRaz = false;
         if (IDG != null)
@@ -305,21 +306,23 @@ public class GestionnaireCombat
                 initierTour();
 
             }
-            else
+            else if (++nbTentatives <= listelyokoguides.Count + ID_des_Suiveurs.Count)
             {
-                // Recursion retries until some guide can act; with no such guide it never stops.
+                // Recursion retries until some guide can act, for one round of turns at most.
                 calculTourSuivant();
             }
+            else razDuCombat(); // no guide can act: the combat ends
         }
         else if (lgAttaquant.PV > 0 && lgAttaquant.enChute == false && (bool)lgAttaquant)
         {
             initierTour();
 
         }
-        else
+        else if (++nbTentatives <= listelyokoguides.Count + ID_des_Suiveurs.Count)
         {
             calculTourSuivant();
         }
+        else razDuCombat();
     }
 
     /// <summary>
@@ -369,6 +372,7 @@ public class GestionnaireCombat
         else
         {
             debugCombat(">>>>>>>>>>>>>>>>>>>>>>>>TOUR de " + lgAttaquant.nom + "-(idAttaquant:" + idAttaquant + ")-(idSuiveur:" + IDsuiveur + ")");
+            nbTentatives = 0;
             if (tourSuiveurAttaquant == true)
             {
                 lgAttaquant.ModeDEFunitésEnPlus[IDsuiveur] = false;
@@ -633,10 +637,7 @@ public class GestionnaireCombat
 
                 if (VarG.typeCombatSelection != 3 && ciblageAmi == false)
                 {
-                    if (carteAudio_wait != -1)
-                    {
-                        ActionsComCarte.getByID(carteAudio_wait).AnimpertePV();
-                    }
+                    carteAudio_wait = GetGuideByID(IDcibles[i]).identifier_CAudio();
                     if (carteAudio_wait != -1)
                     {
                         ActionsComCarte.getByID(carteAudio_wait).AnimpertePV();
@@ -782,6 +783,7 @@ public class GestionnaireCombat
             campInverse = 0;
             idAttaquant = 0;
             lgAttaquant = null;
+            nbTentatives = 0;
             carteAudio_wait = 0;
             lgDUO.Clear();
             ccgraphsDUO.Clear();

@@ -324,7 +324,12 @@ public class LyokoGuide : LyokoElement
         if (verifContinuelleON)
         {
             for (int i = 0; i < liste.Count; i++)
-                liste[i].updateTimer();
+            {
+                LyokoGuide lg = liste[i];
+                lg.updateTimer();
+                // A unit devirtualised during its tick leaves liste; the next one then stands at i.
+                if (i < liste.Count && liste[i] != lg) i--;
+            }
         }
     }
     public void updateTimer()
@@ -648,9 +653,8 @@ public class LyokoGuide : LyokoElement
         {
             for (int i = 0; i < PVunitésEnPlus.Count; i++)
             {
-                // Only followers at exactly 0 count as dead; recevoirDegats can push them below 0,
-                // and those are not counted.
-                if (PVunitésEnPlus[i] == 0)
+                // recevoirDegats can push followers below 0; those count as dead too.
+                if (PVunitésEnPlus[i] <= 0)
                     nbSuiveurMort++;
             }
             if (nbSuiveurMort == IDunitésEnPlus.Count)
@@ -953,6 +957,7 @@ public class LyokoGuide : LyokoElement
         en_combatEnAttente = false; 
         camp = -1; numero_Ca = -1;
         ModeDefense = false; INtour = false; blocageATT = 1;
+        triggerCollider.enabled = true; AI.enabled = true;
         PV = 0; AP = 0;
         IDunitésEnPlus.Clear(); PVunitésEnPlus.Clear(); APunitésEnPlus.Clear(); ModeDEFunitésEnPlus.Clear(); blocageATTunitésEnPlus.Clear();
         unitésEnPlus = false;

@@ -199,12 +199,12 @@ public class Xana : Camps
                 {
                     if (ActionsF.journalDecrypt.graph.coroutineTIMERdecryptage.IsRunning)
                     {
-                        // Sends 5 energy units when a monster (camp 0) stands at the tower's
-                        // entry, and 1 otherwise.
+                        // Sends 5 energy units when a hero guide stands at the tower's entry, and
+                        // 1 otherwise.
                         bool attente = false;
                         foreach (LyokoGuide LG in LyokoGuide.liste)
                         {
-                            if (LG.camp == 0 && LG.proximité_tour_entrable && LG.id_UNIV_tourEntrable == tourtour.ID_universel) {
+                            if (LG.camp == 1 && LG.proximité_tour_entrable && LG.id_UNIV_tourEntrable == tourtour.ID_universel) {
                                 attente = true;
                                 break;
                             }
@@ -844,9 +844,9 @@ public class Xana : Camps
             }
             else if (Tour.getByID(numTour).type_secteur != 4)//pas cathage
             {
-                // Non-Carthage monsters spawn at the mountain tower 1 location, not at the target
-                // tower.
-                LGMonstre = LyokoGuide.create(monstreType, CRDManager.c("montagne", "tour1"), puissance);
+                // Non-Carthage monsters spawn at the target tower.
+                LGMonstre = LyokoGuide.create(monstreType,
+                    CRDManager.c(Territoire.getByID(Tour.getByID(numTour).type_secteur).Nom, "tour" + Tour.getByID(numTour).ID_de_secteur), puissance);
             }
             else//randomCartage
             {

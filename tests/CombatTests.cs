@@ -167,6 +167,11 @@ public class CombatTests
         Assert.True(gc.isVehicule(gc.GetGuideByID(1)));
         Assert.True(gc.verifSuiveur(k.IDunitésEnPlus[2]));
         Assert.False(gc.verifSuiveur(0));
+        // plus personne ne peut jouer : le combat s'arrête au lieu de chercher sans fin
+        odd.enChute = true;
+        k.PV = 0; k.PVunitésEnPlus[0] = k.PVunitésEnPlus[2] = 0;
+        gc.calculTourSuivant();
+        Assert.False(gc.combatEnCours);
         Assert.Empty(EngineHost.exceptions);
     }
 

@@ -80,6 +80,9 @@ public class GameSceneTests
         Assert.True(m.rvoController.gravity);
         Assert.Equal(0f, m.transform.localPosition.y, 3);
 
+        m.entrer_tour();
+        EngineHost.Frames(55);
+        Assert.True(m.INtour && !m.AI.enabled);
         m.devirtualiser();
         Assert.DoesNotContain(m, LyokoGuide.liste);
         EngineHost.Frames(70);
@@ -88,6 +91,7 @@ public class GameSceneTests
         Assert.Same(m, f);
         Assert.Equal(VarG.banquise, f.territoire);
         Assert.True(f.gameObject.activeSelf && f.IDunitésEnPlus.Count == 0);
+        Assert.True(f.AI.enabled && f.triggerCollider.enabled); // sorti de la tour par la dévirtualisation
         Sans();
     }
 
@@ -140,12 +144,14 @@ public class GameSceneTests
         Assert.True(ActionsAnomalie.liste[0].isVisible());
         Assert.Equal("A warrior has been lost", MSG.dernierMessage);
         Assert.Equal("A warrior has been lost", Jeu.Texte("LigneMessage"));
-        // un monstre qui tombe retourne au recyclage
+        // un monstre qui tombe retourne au recyclage, sans que le guide suivant perde son tick
         LyokoGuide k = LyokoGuide.create("kankrelat", CRDManager.c("foret", "tour5"));
+        LyokoGuide w = LyokoGuide.create("william", CRDManager.c("foret", "tour6"));
         EngineHost.Frames(70);
         k.transform.localPosition = new Vector3(0, 0, 300);
-        EngineHost.Frames(230);
+        for (int i = 0; i < 300 && LyokoGuide.liste.Contains(k); i++) { w.set_superVitesse(10); EngineHost.Frames(1); }
         Assert.Contains(k, LyokoGuide.listeRecyclable);
+        Assert.Equal(11, w.superVitesseJauge);
         Sans();
     }
 
@@ -187,6 +193,10 @@ public class GameSceneTests
         Assert.Contains(k, LyokoGuide.liste);
         k.PVunitésEnPlus[0] = 0; k.PV = 1;
         k.recevoirDegats(5);
+        Assert.DoesNotContain(k, LyokoGuide.liste);
+        k = LyokoGuide.create("kankrelat", CRDManager.c("desert"), 1);
+        k.PVunitésEnPlus[0] = 3; k.PV = 1;
+        k.recevoirDegats(5); // le suiveur passe sous 0 : mort aussi
         Assert.DoesNotContain(k, LyokoGuide.liste);
         Sans();
     }
@@ -513,6 +523,10 @@ public class GameSceneTests
         Assert.Equal("sps_gaugeL_2", gvo.gauges.sprite.name);
         gvo.raz();
         Assert.Equal("0%", gvo.pourcentage.text);
+        Object.Destroy(gvo.gameObject); // une jauge détruite quitte la liste du timer commun
+        EngineHost.Frames(3);
+        Assert.DoesNotContain(gvo, GaugeVirtualObject.liste);
+        Sans();
         Tour t = Tour.getByID(15);
         Assert.Equal("06", t.miniCarte.TXTNum.text);
         Assert.Equal("tower", t.miniCarte.TXTWord.text);

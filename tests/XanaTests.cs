@@ -284,7 +284,7 @@ public class XanaTests
         X.creerMonstres(8, 0, 3, 0, "harceler", "yumi");
         LyokoGuide m = LyokoGuide.liste[LyokoGuide.liste.Count - 1];
         Assert.Contains(m.nom, new[] { "tarentule", "megatank" });
-        Assert.Equal("montagne", m.territoire.Nom);
+        Assert.Equal("foret", m.territoire.Nom); // près de la tour 8
         Assert.Empty(m.IDunitésEnPlus);
         Assert.Equal(LyokoGuide.getByName("yumi"), m.objectif);
         X.creerMonstres(40, 0, 2);
@@ -351,16 +351,22 @@ public class XanaTests
         Assert.Equal(d1, m3.objectif);
         Assert.NotEqual(d1, m2.objectif);
         Assert.NotEqual(d1, m4.objectif);
-        // sans monstre pour défendre la tour du désert : XANA en crée un, puis le délai compte 2, 1, 0
+        // sans monstre pour défendre la tour du désert : XANA en crée un près d'elle, qui suffit
         int n = LyokoGuide.liste.Count;
         X.defendreTour(15);
-        Assert.True(LyokoGuide.liste[n].defendreTour && LyokoGuide.liste[n].defendreTourIDuniv == 15);
+        LyokoGuide d = LyokoGuide.liste[n];
+        Assert.True(d.defendreTour && d.defendreTourIDuniv == 15);
+        Assert.Equal("desert", d.territoire.Nom);
         Assert.Equal(2, X.turnsTowait);
+        X.defendreTour(15);
+        Assert.Equal(n + 1, LyokoGuide.liste.Count);
+        // dévirtualisé, le délai compte 2, 1, 0 avant d'en créer un autre
+        d.devirtualiser();
         X.defendreTour(15); X.defendreTour(15);
         Assert.Equal(0, X.turnsTowait);
-        Assert.Equal(n + 1, LyokoGuide.liste.Count);
+        Assert.Equal(n, LyokoGuide.liste.Count);
         X.defendreTour(15);
-        Assert.Equal(n + 2, LyokoGuide.liste.Count);
+        Assert.Equal(n + 1, LyokoGuide.liste.Count);
         Assert.Equal(2, X.turnsTowait);
         Assert.Empty(EngineHost.exceptions);
     }
