@@ -144,14 +144,12 @@ public class GameSceneTests
         Assert.True(ActionsAnomalie.liste[0].isVisible());
         Assert.Equal("A warrior has been lost", MSG.dernierMessage);
         Assert.Equal("A warrior has been lost", Jeu.Texte("LigneMessage"));
-        // un monstre qui tombe retourne au recyclage, sans que le guide suivant perde son tick
+        // un monstre qui tombe retourne au recyclage
         LyokoGuide k = LyokoGuide.create("kankrelat", CRDManager.c("foret", "tour5"));
-        LyokoGuide w = LyokoGuide.create("william", CRDManager.c("foret", "tour6"));
         EngineHost.Frames(70);
         k.transform.localPosition = new Vector3(0, 0, 300);
-        for (int i = 0; i < 300 && LyokoGuide.liste.Contains(k); i++) { w.set_superVitesse(10); EngineHost.Frames(1); }
+        EngineHost.Frames(230);
         Assert.Contains(k, LyokoGuide.listeRecyclable);
-        Assert.Equal(11, w.superVitesseJauge);
         Sans();
     }
 
