@@ -51,7 +51,6 @@ public class GameScene : MonoBehaviour
         VarG.virtliste.Clear(); VarG.scannliste.Clear(); VarG.devirtliste.Clear(); VarG.perdusliste.Clear();
         VarG.meduseFonction.RAZ(true); VarG.gardienFonction.RAZ(true); VarG.kolosseFonction.RAZ(true); VarG.kalamarFonction.RAZ(true);
         VarG.scFrance.seuilDegats = 0;
-        GaugeVirtualObject.liste.Clear();
         OptimizationManager.lastQualityLevel = -99;
         diffVirtAvailable = true;
         ActionsAnomalie.activation = true;
