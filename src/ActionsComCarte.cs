@@ -469,11 +469,11 @@ public class ActionsComCarte : ActionsF
         nom = a;
         majImage();
         // idenfication guide
-        for (int i = LyokoGuide.liste.Count, t=0; t < i; t++)
+        for (int i = 0; i < LyokoGuide.liste.Count; i++)
         {
-            if ((LyokoGuide.getByID(t)).nom == nom)
+            if (LyokoGuide.getByID(i).nom == nom)
             {
-                majGuideCible(t);
+                majGuideCible(i);
                 break;
             }
         }

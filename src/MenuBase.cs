@@ -362,8 +362,8 @@ public class MenuBase : MonoBehaviour {
     /// other than Click, each case only refreshes the line's text. Any mode chosen here is applied
     /// once, at the end.
     /// </summary>
-    public static void MenuButtonAction(ButtonLine bl, BtnLineAction blAction) {
-        BtnLineAction action = blAction;    MenuBaseModes newMainMenuMode = MenuBaseModes.nothing;
+    public static void MenuButtonAction(ButtonLine bl, BtnLineAction action) {
+        MenuBaseModes newMainMenuMode = MenuBaseModes.nothing;
 
 
         #region both

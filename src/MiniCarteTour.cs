@@ -22,8 +22,7 @@ public class MiniCarteTour : MiniCarte
         }
         else
         {
-            string text = (linkedPoint.GetComponent<Tour>().ID_de_secteur + 1).ToString();
-            TXTNum.text = text;
+            TXTNum.text = (linkedPoint.GetComponent<Tour>().ID_de_secteur + 1).ToString();
         }
         updateArt();
     }
