@@ -349,7 +349,7 @@ public class ActionsComCarte : ActionsF
         {
         }else
         {
-            graph.carteanim.timerJauge.fillAmount = (float)guideCible.getSuperVitesseJauge() / 100f;
+            graph.carteanim.timerJauge.fillAmount = guideCible.getSuperVitesseJauge() / 100f;
             graph.carteanim.timerTxt.text = string.Empty + Mathf.FloorToInt(guideCible.getSuperVitesseJauge());
         }
         

@@ -313,7 +313,7 @@ public class GestionnaireCombat
             }
             else razDuCombat(); // no guide can act: the combat ends
         }
-        else if (lgAttaquant.PV > 0 && lgAttaquant.enChute == false && (bool)lgAttaquant)
+        else if (lgAttaquant.PV > 0 && lgAttaquant.enChute == false && lgAttaquant)
         {
             initierTour();
 

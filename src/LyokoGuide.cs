@@ -114,8 +114,8 @@ public class LyokoGuide : LyokoElement
     }
     public Vector3 getCrdToVirt()
     {
-        float newx = Mathf.Floor((UnityEngine.Random.Range(gameObject.transform.localPosition.x - 4, gameObject.transform.localPosition.x + 4)));
-        float newz = Mathf.Floor((UnityEngine.Random.Range(gameObject.transform.localPosition.z - 4, gameObject.transform.localPosition.z + 4)));
+        float newx = Mathf.Floor(UnityEngine.Random.Range(gameObject.transform.localPosition.x - 4, gameObject.transform.localPosition.x + 4));
+        float newz = Mathf.Floor(UnityEngine.Random.Range(gameObject.transform.localPosition.z - 4, gameObject.transform.localPosition.z + 4));
         return new Vector3(newx, 0, newz);
     }
     public List<int> IDunitésEnPlus = new List<int>();
@@ -404,7 +404,7 @@ public class LyokoGuide : LyokoElement
         if (lgType == LgTypes.LyokoGuerrier && T_SuperVitesse.incrementReach())
             this.upSuperVitesseValues();
         //test de proximité vis à vis d'une entité
-        if ((T_proximity.incrementReach()))
+        if (T_proximity.incrementReach())
         {
             // The last tower found within 25 wins; when the unit leaves range, the flag is cleared
             // only for the tower that was recorded.

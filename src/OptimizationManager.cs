@@ -187,7 +187,7 @@ public class OptimizationManager : MonoBehaviour
     {
         // Waits until ActionsF is loaded and created because cohesion reaches into its graph
         // objects.
-        if ((ActionsF.allActionsLoaded && ActionsF.firstLoadConfirmed) && ActionsF.allCreated)
+        if (ActionsF.allActionsLoaded && ActionsF.firstLoadConfirmed && ActionsF.allCreated)
         {
             // Polled every physics step so quality changes made elsewhere during play are picked
             // up.
@@ -214,7 +214,7 @@ public class OptimizationManager : MonoBehaviour
                 }
                 lastQualityLevel = qualityLevel;
                 this.cohesion();
-                UnityEngine.Debug.Log("newQualityLevel: " + qualityLevel);
+                Debug.Log("newQualityLevel: " + qualityLevel);
             }
         }
     }

@@ -18,7 +18,7 @@ public class RayTestMarker : BaseObject
         base.CustomStart();
         // material gives this renderer its own copy, so recolouring leaves other markers
         // untouched.
-        this._material = (base.GetComponent<MeshRenderer>()).material;
+        this._material = GetComponent<MeshRenderer>().material;
         this._material.color = this._colours[this._idx];
         Debug.Log(this._gameObject.name);
     }

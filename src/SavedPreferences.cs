@@ -233,7 +233,7 @@ public class SavedPreferences
         // Shortcuts are rebuilt from the file before FKeyCommandes reads them.
         for (int i = 0; i < listeSTRING.Count; i++)
         {
-            shortcutFliste.Add(listeSTRING[i].ToString());
+            shortcutFliste.Add(listeSTRING[i]);
         }
         FKeyCommandes.chargerCommandes(shortcutFliste);
         // Folds this session's games into the saved total and clears the counter so they are not

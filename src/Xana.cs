@@ -328,7 +328,7 @@ public class Xana : Camps
                 }
 
                 // If no tower qualifies, the list is empty and the index lookup throws.
-                activerTour(listeToursActivables[Mathf.FloorToInt(UnityEngine.Random.Range(0, listeToursActivables.Count))], delayXanaCode);
+                activerTour(listeToursActivables[UnityEngine.Random.Range(0, listeToursActivables.Count)], delayXanaCode);
                 Camps.xana.TInitiative.Stop();
             }
 
@@ -674,7 +674,7 @@ public class Xana : Camps
     {
         if (numTour == -1)
         {
-            numTour = Mathf.FloorToInt(UnityEngine.Random.Range(0, Territoire.getByID(secteurOnlyIfNoTour).listeTours.Count));
+            numTour = UnityEngine.Random.Range(0, Territoire.getByID(secteurOnlyIfNoTour).listeTours.Count);
             numTour = Territoire.getByID(secteurOnlyIfNoTour).listeTours[numTour].ID_universel;
         }
 
@@ -861,7 +861,7 @@ public class Xana : Camps
     public string monstreHasard(string a, string b)
     {
         // rng 5 to 9 returns a and 0 to 4 returns b, an even split.
-        int rng = Mathf.FloorToInt(UnityEngine.Random.Range(0, 10));
+        int rng = UnityEngine.Random.Range(0, 10);
         if (rng >= 5)
         {
             return a;
@@ -872,7 +872,7 @@ public class Xana : Camps
     public string monstre4Hasard(string a, string b, string c, string d)
     {
         // Each option has a 25% chance over 0 to 99.
-        int rng = Mathf.FloorToInt(UnityEngine.Random.Range(0, 100));
+        int rng = UnityEngine.Random.Range(0, 100);
         if (rng < 25)
         {
             return a;
