@@ -495,7 +495,7 @@ public class GestionnaireCombat
                 }
                 // After a JEREMIE warrior's special attack its gauge is reset and its card
                 // redrawn.
-                if (campActuel == 1 && (int)lgAttaquant.lgType == 0)
+                if (campActuel == 1 && lgAttaquant.lgType == LgTypes.LyokoGuerrier)
                 {
                     LyokoGuerrier.getByName(lgAttaquant.nom).razAttaqueSpeciale();
                     carteAudio_wait = lgAttaquant.identifier_CAudio();

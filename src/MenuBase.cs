@@ -999,11 +999,11 @@ public class MenuBase : MonoBehaviour {
                 case 4:
                     bl.actionB(action, "difficulty", SavedPreferences.difficultyLevel, false);
                     // Difficulty 0 shows easy and 1 shows normal. Any other value shows hard.
-                    if (SavedPreferences.difficultyLevel.currentValue == 0)
+                    if (SavedPreferences.difficultyLevel.currentValue == VarG.DIFFICULTY_LEVEL.LEVEL0)
                     {
                         bl.setText(action, "difficulty", MSG.getWord("easy"), true, false, string.Empty);
                     }
-                    else if (SavedPreferences.difficultyLevel.currentValue == 1)
+                    else if (SavedPreferences.difficultyLevel.currentValue == VarG.DIFFICULTY_LEVEL.LEVEL1)
                     {
                         bl.setText(action, "difficulty", MSG.getWord("normal"), true, false, string.Empty);
                     }

@@ -725,15 +725,15 @@ public class Xana : Camps
                 LyokoGuide LGMonstre = LyokoGuide.create("clone_polymorphe",
                     CRDManager.c(Territoire.getByID(Tour.getByID(numTour).type_secteur).Nom, "tour" + Tour.getByID(numTour).ID_de_secteur), 0);
 
-                if (VarG.difficultyLEVEL == 0)
+                if (VarG.difficultyLEVEL == VarG.DIFFICULTY_LEVEL.LEVEL0)
                 {
                     LGMonstre.polymorpher("aelita");
                 }
-                if (VarG.difficultyLEVEL == 1)
+                if (VarG.difficultyLEVEL == VarG.DIFFICULTY_LEVEL.LEVEL1)
                 {
                     LGMonstre.polymorpher("ulrich");
                 }
-                if (VarG.difficultyLEVEL == 2)
+                if (VarG.difficultyLEVEL == VarG.DIFFICULTY_LEVEL.LEVEL2)
                 {
                     LGMonstre.polymorpher("yumi");
                 }
