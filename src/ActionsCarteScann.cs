@@ -71,7 +71,7 @@ public class ActionsCarteScann : ActionsF
         listeScan.Clear(); 
     }
 
-    // In case of the scanning card, the window is childcopied in the ActionsTransition window (=the one with the big red scanner button in the middle of the screen). As DOOTween needs to affect the transform of the Fgameobject, the parent cannot be a subwindow.
+    // In case of the scanning card, the window is childcopied in the ActionsTransition window (=the one with the big red scanner button in the middle of the screen). As DOTween needs to affect the transform of the Fgameobject, the parent cannot be a subwindow.
     public void setTheParent()
     {
         if (isTransitionCard)

@@ -1240,8 +1240,8 @@ public class LyokoGuide : LyokoElement
         {
             // identifierGuide returns 999 when no match is found, which getByID then uses as an
             // index.
-            LyokoGuide enordre = getByID(identifierGuide(returnNomVehicule()));
-            enordre.territoire = territoire;
+            LyokoGuide lgVehicule = getByID(identifierGuide(returnNomVehicule()));
+            lgVehicule.territoire = territoire;
         }
     }
     public void passagerUpdatePosition()

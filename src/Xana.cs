@@ -80,12 +80,12 @@ public class Xana : Camps
     {
         if (debugXanaV)
         {
-            string rekt = string.Empty;
+            string text = string.Empty;
             foreach (string s in rest)
             {
-                rekt += s + " ";
+                text += s + " ";
             }
-            Debug.Log("//Xana//" + rekt);
+            Debug.Log("//Xana//" + text);
         }
     }
 
